@@ -1,0 +1,555 @@
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using System.IO;
+using SmartPOS.Forms.SettingsForms.PrintigSetting;
+using SmartPOS.Forms.SupperMarketForms;
+
+namespace SmartPOS.Forms
+{
+    public partial class PaddySalesForm : Form
+    {
+        private void DeleteItemFromDt(int ItemID)
+        {
+            // Every row with this ID is removed. The count column is then renumbered from 1 so no
+            // gaps remain.
+            DataRow[] dd = dt.Select("ID = '" + ItemID + "'");
+            foreach (DataRow ddd in dd)
+                dt.Rows.Remove(ddd);
+
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                dt.Rows[i]["count"] = i + 1;
+            }
+
+            gridDataDetails.AutoGenerateColumns = false;
+            gridDataDetails.DataSource = dt;
+            gridDataDetails.ClearSelection();
+            txtCode.Focus();
+            GetFullTotalPrice();
+        }
+        private void txtItemName_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (txtItemName.Text != "")
+            {
+                DataTable itemDetailTable = new DataTable();
+            }
+        }
+        private void txtDiscount_TextChanged(object sender, EventArgs e)
+        {
+            ComFuntion = new SmartPOS.Controler.CommonFuntion();
+            if (txtDiscount.Text != "")
+            {
+                if (ComFuntion.IsValidDecimalNo(txtDiscount.Text))
+                {
+                    decimal Discpuntvalue = decimal.Parse(txtDiscount.Text.ToString());
+                    DiscountAmount = decimal.Parse(txtDiscount.Text.ToString());
+
+                    decimal CardPayFee = decimal.Parse(lblCardPayFee.Text.ToString());
+                    decimal Tax = decimal.Parse(lblTAX.Text.ToString());
+
+                    // Net total is rebuilt from the subtotal plus the fee and tax shown in their
+                    // labels, so those labels must hold parsable decimals. Example: subtotal 1000,
+                    // fee 20, tax 50 give net 1070; a discount of 70 leaves a total of 1000.
+                    // Clearing the box leaves the totals as they were.
+                    NetTotalAmount = SubTotalAmount + CardPayFee + Tax;
+
+                    lblNetTot.Text = NetTotalAmount.ToString("#.00");
+
+                    TotalAmount = NetTotalAmount - Discpuntvalue;
+                    lblTotAmount.Text = TotalAmount.ToString("#.00");
+                }
+                else
+                {
+                    MessageBox.Show("please enter numeric.");
+                }
+            }
+        }
+        private void txtDiscountPer_TextChanged(object sender, EventArgs e)
+        {
+            ComFuntion = new SmartPOS.Controler.CommonFuntion();
+
+            if (txtDiscountPer.Text != "")
+            {
+                if (ComFuntion.IsValidDecimalNo(txtDiscountPer.Text))
+                {
+                    decimal Percentvalue = decimal.Parse(txtDiscountPer.Text.ToString());
+
+                    // The percentage applies to NetTotalAmount, e.g. 10% of 1070 is 107.00.
+                    // Writing the result into txtDiscount raises its TextChanged handler, which
+                    // recomputes the totals.
+                    decimal Discpuntvalue = (NetTotalAmount * Percentvalue) / 100;
+                    txtDiscount.Text = Discpuntvalue.ToString("#.00");
+                }
+                else
+                {
+                    MessageBox.Show("please enter numeric.");
+                }
+            }
+            else
+            {
+                GetFullTotalPrice();
+            }
+        }
+        private void checkCardPayFee_CheckedChanged_1(object sender, EventArgs e)
+        {
+            if (checkCardPayFee.Checked == true)
+            {
+                AddCardPaymentFee = true;
+                // The fee is a percentage of the current TotalAmount, e.g. 2% of 1000 is 20. The
+                // percent discount is cleared because its value was worked out on the old net
+                // total.
+                CardPaymentFee = (TotalAmount * Program.systemChagesInfo.CardPaymentFee) / 100;
+                NetTotalAmount += CardPaymentFee;
+                lblCardPayFee.Text = CardPaymentFee.ToString("#.00");
+                lblTotAmount.Text = NetTotalAmount.ToString("#.00");
+                txtDiscountPer.Text = "";
+                GetFullTotalPrice();
+            }
+            else
+            {
+                AddCardPaymentFee = false;
+                // The stored fee has to be subtracted before it is zeroed, or the net total keeps
+                // it.
+                NetTotalAmount = NetTotalAmount - CardPaymentFee;
+                CardPaymentFee = 0;
+                lblCardPayFee.Text = CardPaymentFee.ToString("#.00");
+                lblTotAmount.Text = NetTotalAmount.ToString("#.00");
+                txtDiscountPer.Text = "";
+                GetFullTotalPrice();
+            }
+        }
+        private void checkTax_CheckedChanged_1(object sender, EventArgs e)
+        {
+            if (checkTax.Checked == true)
+            {
+                AddTAX = true;
+                // Tax is a percentage of the current TotalAmount, e.g. 8% of 1000 is 80.
+                TAX = (TotalAmount * Program.systemChagesInfo.TAX) / 100;
+                NetTotalAmount += TAX;
+                lblTAX.Text = TAX.ToString("#.00");
+                lblTotAmount.Text = NetTotalAmount.ToString("#.00");
+                GetFullTotalPrice();
+            }
+            else
+            {
+                AddTAX = false;
+                // The stored tax has to be subtracted before it is zeroed, or the net total keeps
+                // it.
+                NetTotalAmount = NetTotalAmount - TAX;
+                TAX = 0;
+                lblTAX.Text = TAX.ToString("#.00");
+                lblTotAmount.Text = NetTotalAmount.ToString("#.00");
+                GetFullTotalPrice();
+            }
+        }
+        private void txtDiscountPer_KeyDown(object sender, KeyEventArgs e)
+        {
+            ShortCutKey(sender, e);
+            GridShortCutKey(sender, e);
+        }
+        private void txtDiscount_KeyDown(object sender, KeyEventArgs e)
+        {
+            ShortCutKey(sender, e);
+            GridShortCutKey(sender, e);
+        }
+        private void checkCardPayFee_KeyDown(object sender, KeyEventArgs e)
+        {
+            ShortCutKey(sender, e);
+        }
+        private void checkTax_KeyDown(object sender, KeyEventArgs e)
+        {
+            ShortCutKey(sender, e);
+        }
+        private void BtnClose_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+            {
+                if (MessageBox.Show("Do You Want to Exit?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                {
+                    // The customer display is reset to 0.00 before the form closes.
+                    if (Program.systemSettingInfo.CustomerDisplay) Program.ShowLabelAndData(0, "0.00");
+                    this.Close();
+                }
+            }
+        }
+        private void txtItemName_KeyDown_1(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+            {
+                // Index 0 is never loaded as an item, and an ID of 0 or below is ignored.
+                if (txtItemName.SelectedIndex > 0)
+                {
+                    int Itemid = int.Parse(txtItemName.SelectedValue.ToString());
+                    if (Itemid > 0)
+                    {
+                        DataRow[] dataRow2 = itemsTable.Select("ID = '" + Itemid + "'");
+                        if (dataRow2.Length > 0)
+                        {
+                            foreach (DataRow dd in dataRow2)
+                            {
+                                txtCode.Text = dd["ID"].ToString();
+                                txtLabPrice.Text = dd["labled_price"].ToString();
+                                // The unit price comes from the wholesale or special column
+                                // according to the mode at the moment of selection. Switching
+                                // modes later does not change prices already picked.
+                                if (IsWholesale)
+                                    txtSpecPrice.Text = dd["wholesale_price"].ToString();
+                                else
+                                    txtSpecPrice.Text = dd["special_price"].ToString();
+
+                                txtTotPrice.Text = dd["special_price"].ToString();
+                                txtInStock.Text = dd["InStock"].ToString();
+                                txtReoder.Text = dd["ReOder"].ToString();
+                                txtBuyingCost.Text = dd["buying_cost"].ToString();
+
+                                decimal InStock = decimal.Parse(txtInStock.Text.ToString());
+                                decimal ReOder = decimal.Parse(txtReoder.Text.ToString());
+                                // Stock above the reorder level shows green, equal shows yellow,
+                                // and below shows red.
+                                if (InStock > ReOder)
+                                {
+                                    txtReoder.BackColor = Color.Green;
+                                }
+                                else if (InStock == ReOder)
+                                {
+                                    txtReoder.BackColor = Color.Yellow;
+                                }
+                                else if (InStock < ReOder)
+                                {
+                                    txtReoder.BackColor = Color.Red;
+                                }
+                            }
+                            txtQnt.Enabled = true;
+                            // Quantity defaults to 1, and focus moves to it for the next entry.
+                            txtQnt.Text = "1";
+                            txtQnt.Focus();
+                        }
+                        else
+                        {
+                            MessageBox.Show("Invalide Item Code.");
+                        }
+                    }
+                }
+            }
+            else
+            {
+                ShortCutKey(sender, e);
+            }
+        }
+        private void txtItemName_Enter(object sender, EventArgs e)
+        {
+            TextBox fc = sender as TextBox;
+            if (fc != null)
+            {
+                fc.BackColor = Color.Yellow;
+            }
+
+            if (Program.IsEng == false)
+            {
+                // For a Sinhala setup, the keyboard switches to Sinhala while the item name has
+                // focus. Leave switches it back to en-us, so these two handlers must stay paired.
+                Application.CurrentInputLanguage = InputLanguage.FromCulture(new CultureInfo("si-LK"));
+            }
+        }
+        private void txtItemName_Leave(object sender, EventArgs e)
+        {
+            TextBox fc = sender as TextBox;
+            if (fc != null)
+            {
+                fc.BackColor = Color.White;
+            }
+
+            if (Program.IsEng == false)
+            {
+                Application.CurrentInputLanguage = InputLanguage.FromCulture(new CultureInfo("en-us"));
+            }
+        }
+        private void chkWholesale_CheckedChanged(object sender, EventArgs e)
+        {
+            if (chkWholesale.Checked)
+            {
+                IsWholesale = true;
+                lblSpecialPrice.Text = "Wholesale Price";
+            }
+            else
+            {
+                IsWholesale = false;
+                lblSpecialPrice.Text = "Special Price";
+            }
+        }
+        private void chkWholesale_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+            {
+                // Return moves focus to the code box, and the shortcut keys are still handled for
+                // every key, including Return.
+                txtCode.Focus();
+            }
+            ShortCutKey(sender, e);
+        }
+        private void gridDataDetails_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            ComFuntion = new SmartPOS.Controler.CommonFuntion();
+            saleCont = new SalesControler();
+            settingCont = new SettingsForms.SettingController();
+
+            string changeValue = gridDataDetails.CurrentCell.Value.ToString();
+            int i = gridDataDetails.CurrentRow.Index;
+            int r = gridDataDetails.CurrentCell.ColumnIndex;
+            string product_id = gridDataDetails.Rows[i].Cells["ID"].Value.ToString();
+
+            // Column 4 is the labelled price and column 5 is the special or wholesale price; edits
+            // to earlier columns only return focus to the code box.
+            if (r >= 4)
+            {
+                // Permission 22 is checked again when the edit ends, not only when the cell is
+                // entered.
+                if (ComFuntion.CheckPermission(Program.userDetails.JobRole, 22))
+                {
+                    if (r == 5)//SP
+                    {
+                        if (IsWholesale)
+                        {
+                            if (Program.systemSettingInfo.UpdatetheWholesaleprice)
+                            {
+                                // Prices are written back only when the matching system setting
+                                // allows it; wholesale mode updates the wholesale price instead of
+                                // the special price.
+                                saleCont.UpdateWholesalPrice(product_id, changeValue);
+                            }
+                        }
+                        else
+                        {
+                            if (Program.systemSettingInfo.UpdatetheSpecialprice)
+                            {
+                                saleCont.UpdateSpecialPrice(product_id, changeValue);
+                            }
+                        }
+                    }
+                    if (r == 4)//LP
+                    {
+                        if (Program.systemSettingInfo.UpdatetheLableprice)
+                        {
+                            saleCont.UpdateLablePrice(product_id, changeValue);
+                            // A labelled price change also refreshes the scale export.
+                            settingCont.UpdateSacleExport();
+                        }
+                    }
+                    gridDataDetails.ClearSelection();
+                    txtCode.Focus();
+                }
+                else
+                {
+                    MessageBox.Show("You can't access.");
+                }
+            }
+            else
+            {
+                gridDataDetails.ClearSelection();
+                txtCode.Focus();
+            }
+        }
+        private void btnCashPay_KeyDown(object sender, KeyEventArgs e)
+        {
+            ShortCutKey(sender, e);
+        }
+        private void btnCardPay_KeyDown(object sender, KeyEventArgs e)
+        {
+            ShortCutKey(sender, e);
+        }
+        private void button2_KeyDown(object sender, KeyEventArgs e)
+        {
+            ShortCutKey(sender, e);
+        }
+        private void gridDataDetails_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            // A negative row index is the header row, which is skipped.
+            if (e.RowIndex >= 0)
+            {
+                if (e.ColumnIndex == 4 || e.ColumnIndex == 5)
+                {
+                    if (ComFuntion.CheckPermission(Program.userDetails.JobRole, 22))
+                    {
+                        // Price cells become editable only for a role with permission 22.
+                        // Otherwise they are kept read-only and focus moves away from the grid.
+                        gridDataDetails[e.ColumnIndex, e.RowIndex].ReadOnly = false;
+                    }
+                    else
+                    {
+                        MessageBox.Show("You don't have access to Edit Product Details ID = 22.", "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        gridDataDetails[e.ColumnIndex, e.RowIndex].ReadOnly = true;
+                        gridDataDetails.ClearSelection();
+                        txtCode.Focus();
+                    }
+                }
+            }
+        }
+        private void btnLastBill_Click(object sender, EventArgs e)
+        {
+            int InvID = saleCont.GetLastBillID();
+            InvoiceBillDetails lastInvoiceDetails = new InvoiceBillDetails();
+            lastInvoiceDetails = saleCont.GetLastBillDetails(InvID);
+            DataTable table = new DataTable();
+            table = saleCont.GetSuppermarketBill(InvID);
+            // Only "Cash" and "Card" bills are reprinted; any other pay method does nothing.
+            if (lastInvoiceDetails.payMethod == "Cash")
+            {
+                ReprintCashBill(lastInvoiceDetails, table);
+            }
+            else if (lastInvoiceDetails.payMethod == "Card")
+            {
+                ReprintCardBill(lastInvoiceDetails, table);
+            }
+        }
+        private void ReprintCardBill(InvoiceBillDetails lastInvoiceDetails, DataTable table)
+        {
+            CrystalDecisions.Windows.Forms.CrystalReportViewer reportViewerForBill = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
+            SettingsForms.PrintigSetting.BillPrintingControler PrintSettingOper = new BillPrintingControler();
+            List<BillMargingInfo> BillSetting = new List<BillMargingInfo>();
+            if (Program.companyProfile.IsEnglish)
+            {
+                BillSetting = PrintSettingOper.LoadBillSetingDataForSelectedObject("Supper_Market_Card_Bill_English");
+            }
+            else
+            {
+                BillSetting = PrintSettingOper.LoadBillSetingDataForSelectedObject("Supper_Market_Card_Bill_Sinhala");
+            }
+            SmartPOS.Forms.SupperMarketForms.CardBill bill = new SupperMarketForms.CardBill();
+            saleCont = new SalesControler();
+            bool IsDueAmount;
+            // A bill counts as having a due amount only when less was paid than the total;
+            // otherwise the Balance1 label keeps the report's own text.
+            if (lastInvoiceDetails.PayAmount >= lastInvoiceDetails.TotalAmount)
+                IsDueAmount = false;
+            else
+                IsDueAmount = true;
+            PrintDialog pdl = new PrintDialog();
+
+            bill.SetDataSource(table);
+
+            // The image path is the working directory joined directly to CompanyImage, with no
+            // separator added between them.
+            string picpath = Directory.GetCurrentDirectory() + Program.companyProfile.CompanyImage;
+            // Each lookup key must match a stored Value_Name exactly, including its spelling as
+            // written here.
+            SetParameterAlign2(bill, "CompanyName1", BillSetting.Find(x => x.Value_Name == "Company Name"));
+            SetParameterAlign2(bill, "CompanyAddress1", BillSetting.Find(x => x.Value_Name == "Company Address"));
+            SetParameterAlign2(bill, "CompanyMobile1", BillSetting.Find(x => x.Value_Name == "Company MobileNo"));
+            SetParameterAlign2(bill, "InvoiceNumber1", BillSetting.Find(x => x.Value_Name == "Invoice No"));
+            SetParameterAlign2(bill, "TableName1", BillSetting.Find(x => x.Value_Name == "Table Name"));
+            SetParameterAlign2(bill, "Casher1", BillSetting.Find(x => x.Value_Name == "Casher"));
+            SetParameterAlign2(bill, "ParameterDate1", BillSetting.Find(x => x.Value_Name == "Date"));
+            SetParameterAlign2(bill, "ParameterTime1", BillSetting.Find(x => x.Value_Name == "Time"));
+            SetParameterAlign2(bill, "SubTotal1", BillSetting.Find(x => x.Value_Name == "Sub Total"));
+            SetParameterAlign2(bill, "CardPayFee1", BillSetting.Find(x => x.Value_Name == "Card Pay Fee"));
+            SetParameterAlign2(bill, "Tax1", BillSetting.Find(x => x.Value_Name == "Tax"));
+            SetParameterAlign2(bill, "NetTotal1", BillSetting.Find(x => x.Value_Name == "Net Total"));
+            SetParameterAlign2(bill, "Discount1", BillSetting.Find(x => x.Value_Name == "Discoun"));
+            SetParameterAlign2(bill, "Total1", BillSetting.Find(x => x.Value_Name == "Total"));
+            SetParameterAlign2(bill, "CashPay1", BillSetting.Find(x => x.Value_Name == "Pay Amount"));
+            SetParameterAlign2(bill, "Barcode1", BillSetting.Find(x => x.Value_Name == "BarCode"));
+            SetParameterAlign2(bill, "Message1", BillSetting.Find(x => x.Value_Name == "Message"));
+            SetParameterAlign2(bill, "SoftwareCompanyName1", BillSetting.Find(x => x.Value_Name == "Software Company Name"));
+            SetParameterAlign2(bill, "SoftwareCompanyNo1", BillSetting.Find(x => x.Value_Name == "Software Company Mobile"));
+            // Picture1 is aligned only when a company image is configured; the Image parameter
+            // gets an empty string otherwise.
+            if (Program.companyProfile.CompanyImage != "")
+                SetParameterAlign2(bill, "Picture1", BillSetting.Find(x => x.Value_Name == "Image"));
+
+            string billMessage = string.Empty;
+            if (Program.companyProfile.IsEnglish)
+            {
+                SetTextBoxAlign2(bill, "Price", "Lb: Price");
+                SetTextBoxAlign2(bill, "SpPrice", "Sp: Price");
+                SetTextBoxAlign2(bill, "Qnt", "Qnt");
+                SetTextBoxAlign2(bill, "Total", "Total");
+                SetTextBoxAlign2(bill, "ItemCount", "Item Count :");
+                if (IsDueAmount == true)
+                {
+                    SetTextBoxAlign2(bill, "Balance1", "Due Amount :");
+                }
+                billMessage = "Thank you Come Agin!";
+            }
+            else
+            {
+                SetTextBoxAlign2(bill, "Price", "සදහන් මිල");
+                SetTextBoxAlign2(bill, "SpPrice", "අපේ මිල");
+                SetTextBoxAlign2(bill, "Qnt", "ගණන");
+                SetTextBoxAlign2(bill, "Total", "එකතුව");
+                SetTextBoxAlign2(bill, "ItemCount", "අයිතම සංඛ්\u200Dයාව :");
+                if (IsDueAmount == true)
+                {
+                    SetTextBoxAlign2(bill, "Balance1", "ණය මුදල :");
+                }
+                billMessage = "ස්තුතීයි නැවත එන්න!";
+            }
+
+            bill.SetParameterValue("CompanyName", Program.companyProfile.CompanyName);
+            bill.SetParameterValue("CompanyAddress", Program.companyProfile.Address);
+            bill.SetParameterValue("CompanyMobile", Program.companyProfile.MobileNo);
+            bill.SetParameterValue("InvoiceNumber", lastInvoiceDetails.InvoiceNumber);
+            // An empty customer name prints as "Walking Customer".
+            if (lastInvoiceDetails.CustName != "")
+                bill.SetParameterValue("TableName", lastInvoiceDetails.CustName);
+            else
+                bill.SetParameterValue("TableName", "Walking Customer");
+            bill.SetParameterValue("Casher", lastInvoiceDetails.BillUser);
+            bill.SetParameterValue("ParameterDate", lastInvoiceDetails.BillDateTime.ToShortDateString());
+            bill.SetParameterValue("ParameterTime", lastInvoiceDetails.BillDateTime.ToShortTimeString());
+            bill.SetParameterValue("SubTotal", lastInvoiceDetails.SubTotalAmount);
+            // Formatting with "#.00" and parsing back rounds the stored fee to two decimals before
+            // it reaches the report, e.g. 12.347 prints as 12.35.
+            bill.SetParameterValue("CardPayFee", decimal.Parse(lastInvoiceDetails.CardPaymentFee.ToString("#.00")));
+            bill.SetParameterValue("Tax", lastInvoiceDetails.TAX);
+            bill.SetParameterValue("NetTotal", lastInvoiceDetails.NetTotalAmount);
+            // The discount is passed negated so the bill shows it as a deduction, e.g. 70 prints
+            // as -70.
+            bill.SetParameterValue("Discount", lastInvoiceDetails.DiscountAmount * -1);
+            bill.SetParameterValue("Total", lastInvoiceDetails.TotalAmount);
+            bill.SetParameterValue("CashPay", lastInvoiceDetails.PayAmount);
+            bill.SetParameterValue("Barcode", lastInvoiceDetails.InvoiceNumber);
+            bill.SetParameterValue("Message", billMessage);
+            bill.SetParameterValue("SoftwareCompanyName", Program.companyProfile.SoftName);
+            bill.SetParameterValue("SoftwareCompanyNo", Program.companyProfile.SoftMobileNo);
+            if (Program.companyProfile.CompanyImage != "")
+                bill.SetParameterValue("Image", picpath);
+            else
+                bill.SetParameterValue("Image", "");
+            reportViewerForBill.ReportSource = bill;
+
+            string papersize = Program.printerInfo.POSpaperSize;
+            int y = 0;
+            for (int i = 0; i <= pdl.PrinterSettings.PaperSizes.Count - 1; i++)
+            {
+                if (pdl.PrinterSettings.PaperSizes[i].ToString() == papersize)
+                {
+                    // The match compares the whole ToString() text of each driver paper size with
+                    // the configured POSpaperSize, so the setting must hold that exact text. The
+                    // raw kind number is read from the private "kind" field and cast to the
+                    // Crystal paper size below; when no size matches, y stays 0.
+                    y = Convert.ToInt32(pdl.PrinterSettings.PaperSizes[i].GetType().GetField("kind", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pdl.PrinterSettings.PaperSizes[i]));
+                    break;
+                }
+            }
+            bill.PrintOptions.PrinterName = Program.printerInfo.POSprinterName;
+            bill.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)y;
+
+            // One copy, collated, pages 1 to 100.
+            bill.PrintToPrinter(1, true, 1, 100);
+        }
+        private void SetTextBoxAlign2(SmartPOS.Forms.SupperMarketForms.CardBill c, string TextName, string TextValue)
+        {
+            // Report text objects are named "lbl" plus the given name. The cast throws when that
+            // object is not a text object.
+            ReportObject reportObject = c.ReportDefinition.ReportObjects["lbl" + TextName];
+            TextObject textObject = (TextObject)reportObject;
+            textObject.Text = TextValue;
+        }
+    }
+}

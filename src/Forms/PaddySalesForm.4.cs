@@ -1,0 +1,533 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using SmartPOS.Controler;
+using SmartPOS.Forms.SettingsForms.PrintigSetting;
+using SmartPOS.Forms.SupperMarketForms;
+
+namespace SmartPOS.Forms
+{
+    public partial class PaddySalesForm : Form
+    {
+        /// <summary>
+        /// Applies one saved layout row to a CardBill object in the same way SetParameterAlign does
+        /// for CashBill. It follows the same naming rule: field paraName plus caption "lbl" +
+        /// paraName.
+        /// </summary>
+        private void SetParameterAlign2(CardBill c, string paraName, BillMargingInfo billMarginInfo)
+        {
+            if (paraName == "Picture1")
+            {
+                CrystalDecisions.CrystalReports.Engine.ReportObject reportObject =
+                    c.ReportDefinition.ReportObjects[paraName];
+                PictureObject picture = (PictureObject) reportObject;
+
+                picture.Left = (int)billMarginInfo.Left_Margin;
+                picture.Top = (int)billMarginInfo.Top_Margin;
+                picture.Height = (int)billMarginInfo.Hight;
+                if (billMarginInfo.Align == "Left")
+                    picture.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
+                else if (billMarginInfo.Align == "Right")
+                    picture.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
+                else if (billMarginInfo.Align == "Center")
+                    picture.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                else if (billMarginInfo.Align == "Justified")
+                    picture.ObjectFormat.HorizontalAlignment = Alignment.Justified;
+
+                if (billMarginInfo.Need_To_Print == 0)
+                    picture.Width = 0;
+                else
+                    picture.Width = (int) billMarginInfo.Width;
+            }
+            else
+            {
+                CrystalDecisions.CrystalReports.Engine.ReportObject reportObject =
+                    c.ReportDefinition.ReportObjects[paraName];
+                FieldObject field = (FieldObject) reportObject;
+                field.Left = (int)billMarginInfo.Left_Margin;
+                field.Top = (int)billMarginInfo.Top_Margin;
+                field.Height = (int)billMarginInfo.Hight;
+                if (paraName == "Barcode1")
+                {
+                    if (billMarginInfo.FontStyle == "Regular")
+                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Regular));
+                    else if (billMarginInfo.FontStyle == "Bold")
+                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Bold));
+                    else if (billMarginInfo.FontStyle == "Italic")
+                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Italic));
+                }
+                else
+                {
+                    if (billMarginInfo.FontStyle == "Regular")
+                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Regular));
+                    else if (billMarginInfo.FontStyle == "Bold")
+                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Bold));
+                    else if (billMarginInfo.FontStyle == "Italic")
+                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Italic));
+                }
+
+                if (billMarginInfo.Align == "Left")
+                    field.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
+                else if (billMarginInfo.Align == "Right")
+                    field.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
+                else if (billMarginInfo.Align == "Center")
+                    field.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                else if (billMarginInfo.Align == "Justified")
+                    field.ObjectFormat.HorizontalAlignment = Alignment.Justified;
+
+              
+                if (billMarginInfo.Need_To_Print == 0)
+                    field.Width = 0;
+                else
+                    field.Width = (int)billMarginInfo.Width;
+
+                CrystalDecisions.CrystalReports.Engine.ReportObject reportlabel =
+                    c.ReportDefinition.ReportObjects["lbl" + paraName];
+                TextObject label = (TextObject)reportlabel;
+                label.Left = (int)billMarginInfo.Lbl_Left_Margin;
+                label.Top = (int)billMarginInfo.Lbl_Top_Margin;
+                label.Height = (int)billMarginInfo.Hight;
+                if (billMarginInfo.Need_To_Print == 0)
+                {
+                    label.Width = 0;
+                }
+                else
+                {
+                    label.Width = (int)billMarginInfo.Lbl_Width;
+                }
+                label.Text = billMarginInfo.Lable_Name;
+
+                if (paraName == "Barcode1")
+                {
+                    if (billMarginInfo.FontStyle == "Regular")
+                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Regular));
+                    else if (billMarginInfo.FontStyle == "Bold")
+                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Bold));
+                    else if (billMarginInfo.FontStyle == "Italic")
+                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Italic));
+                }
+                else
+                {
+                    if (billMarginInfo.FontStyle == "Regular")
+                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Regular));
+                    else if (billMarginInfo.FontStyle == "Bold")
+                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Bold));
+                    else if (billMarginInfo.FontStyle == "Italic")
+                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Italic));
+                }
+
+                if (billMarginInfo.Label_Align == "Left")
+                    label.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
+                else if (billMarginInfo.Label_Align == "Right")
+                    label.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
+                else if (billMarginInfo.Label_Align == "Center")
+                    label.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                else if (billMarginInfo.Label_Align == "Justified")
+                    label.ObjectFormat.HorizontalAlignment = Alignment.Justified;
+            }
+        }
+
+        private void ReprintCashBill(InvoiceBillDetails lastInvoiceDetails, DataTable table)
+        {
+            CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1 =
+                new CrystalDecisions.Windows.Forms.CrystalReportViewer();
+            BillPrintingControler billPrintingControler = new BillPrintingControler();
+
+            List<BillMargingInfo> billMarginInf = new List<BillMargingInfo>();
+            // The layout set is chosen by language, so the English and Sinhala bills each keep
+            // their own positions, fonts and alignment.
+            if (Program.companyProfile.IsEnglish)
+            {
+                billMarginInf =
+                    billPrintingControler.LoadBillSetingDataForSelectedObject("Supper_Market_Cash_Bill_English");
+            }
+            else
+            {
+                billMarginInf =
+                    billPrintingControler.LoadBillSetingDataForSelectedObject("Supper_Market_Cash_Bill_Sinhala");
+            }
+
+            
+            CashBill myobj = new CashBill();
+            saleCont = new SalesControler();
+            bool cashInv;
+
+            // cashInv is true only when the payment is below the total. For example, a total of
+            // 1500 with 1000 paid gives true, and the balance label reads as a due amount. Equal
+            // or higher payment gives false and keeps the configured label.
+            if (lastInvoiceDetails.PayAmount >= lastInvoiceDetails.TotalAmount)
+                cashInv = false;
+            else
+                cashInv = true;
+
+            PrintDialog pDialog1 = new PrintDialog();
+
+            myobj.SetDataSource(table);
+            // GetCurrentDirectory has no trailing separator, so CompanyImage must start with one.
+            // For example, "C:\POS" plus "\logo.png" gives "C:\POS\logo.png".
+            string imagePath = Directory.GetCurrentDirectory() + Program.companyProfile.CompanyImage;
+
+            // Each Find returns null when no saved setting has exactly this Value_Name. That null
+            // then fails on its first member access in SetParameterAlign. The names are matched
+            // character for character, including "Discoun".
+            SetParameterAlign(myobj, "CompanyName1",
+                billMarginInf.Find(x => x.Value_Name == "Company Name"));
+            SetParameterAlign(myobj, "CompanyAddress1",
+                billMarginInf.Find(x => x.Value_Name == "Company Address"));
+
+            SetParameterAlign(myobj, "CompanyMobile1",
+                billMarginInf.Find(x => x.Value_Name == "Company MobileNo"));
+            SetParameterAlign(myobj, "InvoiceNumber1",
+                billMarginInf.Find(x => x.Value_Name == "Invoice No"));
+            SetParameterAlign(myobj, "TableName1",
+                billMarginInf.Find(x => x.Value_Name == "Table Name"));
+
+            SetParameterAlign(myobj, "Casher1",
+                billMarginInf.Find(x => x.Value_Name == "Casher"));
+            SetParameterAlign(myobj, "ParameterDate1",
+                billMarginInf.Find(x => x.Value_Name == "Date"));
+
+            SetParameterAlign(myobj, "ParameterTime1",
+                billMarginInf.Find(x => x.Value_Name == "Time"));
+
+            SetParameterAlign(myobj, "SubTotal1",
+                billMarginInf.Find(x => x.Value_Name == "Sub Total"));
+            SetParameterAlign(myobj, "Tax1",
+                billMarginInf.Find(x => x.Value_Name == "Tax"));
+
+            SetParameterAlign(myobj, "NetTotal1",
+                billMarginInf.Find(x => x.Value_Name == "Net Total"));
+            SetParameterAlign(myobj, "Discount1",
+                billMarginInf.Find(x => x.Value_Name == "Discoun"));
+            SetParameterAlign(myobj, "Total1",
+                billMarginInf.Find(x => x.Value_Name == "Total"));
+            SetParameterAlign(myobj, "CashPay1",
+                billMarginInf.Find(x => x.Value_Name == "Pay Amount"));
+
+            SetParameterAlign(myobj, "Balance1",
+                billMarginInf.Find(x => x.Value_Name == "Balance Amount"));
+
+            SetParameterAlign(myobj, "Barcode1",
+                billMarginInf.Find(x => x.Value_Name == "BarCode"));
+            SetParameterAlign(myobj, "Message1",
+                billMarginInf.Find(x => x.Value_Name == "Message"));
+
+            SetParameterAlign(myobj, "SoftwareCompanyName1",
+                billMarginInf.Find(x => x.Value_Name == "Software Company Name"));
+            SetParameterAlign(myobj, "SoftwareCompanyNo1",
+                billMarginInf.Find(x => x.Value_Name == "Software Company Mobile"));
+
+            // The picture layout is applied only when a company image is set. Otherwise Picture1
+            // keeps its design-time position and size.
+            if (Program.companyProfile.CompanyImage != "")
+                SetParameterAlign(myobj, "Picture1",
+                    billMarginInf.Find(x => x.Value_Name == "Image"));
+
+            string message = string.Empty;
+
+            // The column captions and closing message follow the company language, independently
+            // of the layout rows loaded above.
+            if (Program.companyProfile.IsEnglish)
+            {
+                SetTextBoxAlign(myobj, "Price", "Lb: Price");
+                SetTextBoxAlign(myobj, "SpPrice", "Sp: Price");
+                SetTextBoxAlign(myobj, "Qnt", "Qnt");
+                SetTextBoxAlign(myobj, "Total", "Total");
+                SetTextBoxAlign(myobj, "ItemCount", "Item Count :");
+
+                if (cashInv)
+                {
+                    // This runs after SetParameterAlign has put Lable_Name on "lblBalance1", so
+                    // for an underpaid bill this text replaces the configured label.
+                    SetTextBoxAlign(myobj, "Balance1", "Due Amount :");
+                }
+                message = "Thank you Come Agin!";
+            }
+            else
+            {
+                SetTextBoxAlign(myobj, "Price", "සදහන් මිල");
+                SetTextBoxAlign(myobj, "SpPrice", "අපේ මිල");
+                SetTextBoxAlign(myobj, "Qnt", "ගණන");
+                SetTextBoxAlign(myobj, "Total", "එකතුව");
+                SetTextBoxAlign(myobj, "ItemCount", "අයිතම සංඛ්\u200Dයාව :");
+
+                if (cashInv)
+                {
+                    SetTextBoxAlign(myobj, "Balance1", "ණය මුදල :");
+                }
+                message = "ස්තුතීයි නැවත එන්න!";
+            }
+
+            myobj.SetParameterValue("CompanyName", Program.companyProfile.CompanyName);
+            myobj.SetParameterValue("CompanyAddress", Program.companyProfile.Address);
+            myobj.SetParameterValue("CompanyMobile", Program.companyProfile.MobileNo);
+            myobj.SetParameterValue("InvoiceNumber", lastInvoiceDetails.InvoiceNumber);
+
+            // An empty customer name prints as "Walking Customer".
+            if (lastInvoiceDetails.CustName != "")
+                myobj.SetParameterValue("TableName", lastInvoiceDetails.CustName);
+            else
+                myobj.SetParameterValue("TableName", "Walking Customer");
+
+            myobj.SetParameterValue("Casher", lastInvoiceDetails.BillUser);
+            // Date and time use the short formats of the current culture.
+            myobj.SetParameterValue("ParameterDate", lastInvoiceDetails.BillDateTime.ToShortDateString());
+            myobj.SetParameterValue("ParameterTime", lastInvoiceDetails.BillDateTime.ToShortTimeString());
+            myobj.SetParameterValue("SubTotal", lastInvoiceDetails.SubTotalAmount);
+            myobj.SetParameterValue("Tax", lastInvoiceDetails.TAX);
+            myobj.SetParameterValue("NetTotal", lastInvoiceDetails.NetTotalAmount);
+            // The discount is negated so it prints as a deduction. For example, 250 prints as
+            // -250.
+            myobj.SetParameterValue("Discount", lastInvoiceDetails.DiscountAmount * -1);
+            myobj.SetParameterValue("Total", lastInvoiceDetails.TotalAmount);
+            myobj.SetParameterValue("CashPay", lastInvoiceDetails.PayAmount);
+            myobj.SetParameterValue("Balance", lastInvoiceDetails.BalenceAmoun);
+            // The barcode encodes the invoice number, the same value as InvoiceNumber.
+            myobj.SetParameterValue("Barcode", lastInvoiceDetails.InvoiceNumber);
+            myobj.SetParameterValue("Message", message);
+            myobj.SetParameterValue("SoftwareCompanyName", Program.companyProfile.SoftName);
+            myobj.SetParameterValue("SoftwareCompanyNo", Program.companyProfile.SoftMobileNo);
+            // An empty path is passed when no company image is set, so the Image parameter always
+            // gets a value.
+            if (Program.companyProfile.CompanyImage != "")
+                myobj.SetParameterValue("Image", imagePath);
+            else
+                myobj.SetParameterValue("Image", "");
+
+            crystalReportViewer1.ReportSource = myobj;
+
+            string prmPaperName = Program.printerInfo.POSpaperSize;
+            // This stays 0 when no listed paper size matches POSpaperSize. The cast at the
+            // PrintOptions step then passes 0.
+            int hsar = 0;
+            for (int i1 = 0; i1 <= pDialog1.PrinterSettings.PaperSizes.Count - 1; ++i1)
+            {
+                if (pDialog1.PrinterSettings.PaperSizes[i1].ToString() == prmPaperName)
+                {
+                    // The paper's numeric kind is read from the private "kind" field of the
+                    // matching System.Drawing.Printing.PaperSize entry and later cast to the
+                    // Crystal PaperSize enum. Matching is by the exact ToString() text against
+                    // POSpaperSize.
+                    hsar = Convert.ToInt32(pDialog1.PrinterSettings.PaperSizes[i1].GetType()
+                        .GetField("kind", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetValue(pDialog1.PrinterSettings.PaperSizes[i1]));
+                    // Only the first entry with a matching name is used.
+                    break;
+                }
+            }
+
+            myobj.PrintOptions.PrinterName = Program.printerInfo.POSprinterName;
+            myobj.PrintOptions.PaperSize = (PaperSize) hsar;
+
+            // Prints one collated copy, covering pages 1 to 100 of the report.
+            myobj.PrintToPrinter(1, true, 1, 100);
+        }
+
+        /// <summary>
+        /// Replaces the text of the caption object "lbl" + TextName. The report must contain a
+        /// TextObject with that name.
+        /// </summary>
+        private void SetTextBoxAlign(CashBill c, String TextName, String TextValue)
+        {
+            CrystalDecisions.CrystalReports.Engine.ReportObject reportlabel =
+                c.ReportDefinition.ReportObjects["lbl" + TextName];
+            TextObject label = (TextObject) reportlabel;
+            label.Text = TextValue;
+        }
+
+        /// <summary>
+        /// Applies one saved layout row to the report object named paraName and, unless it is the
+        /// picture, to its caption object "lbl" + paraName. Every such field needs a matching
+        /// caption TextObject in the report. The casts throw if the named object is of another
+        /// kind.
+        /// </summary>
+        private void SetParameterAlign(CashBill c, string paraName, BillMargingInfo billMarginInfo)
+        {
+            if (paraName == "Picture1")
+            {
+                CrystalDecisions.CrystalReports.Engine.ReportObject reportObject =
+                    c.ReportDefinition.ReportObjects[paraName];
+                PictureObject picture = (PictureObject) reportObject;
+
+                // The casts to int drop any fraction. For example, a margin of 120.9 becomes 120.
+                picture.Left = (int)billMarginInfo.Left_Margin;
+                picture.Top = (int)billMarginInfo.Top_Margin;
+                picture.Height = (int)billMarginInfo.Hight;
+                // An Align value other than the four listed leaves the design-time alignment in
+                // place.
+                if (billMarginInfo.Align == "Left")
+                    picture.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
+                else if (billMarginInfo.Align == "Right")
+                    picture.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
+                else if (billMarginInfo.Align == "Center")
+                    picture.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                else if (billMarginInfo.Align == "Justified")
+                    picture.ObjectFormat.HorizontalAlignment = Alignment.Justified;
+
+                // A row marked not to print hides the object by giving it zero width. The object
+                // stays in the report at its set position.
+                if (billMarginInfo.Need_To_Print == 0)
+                    picture.Width = 0;
+                else
+                    picture.Width = (int) billMarginInfo.Width;
+            }
+            else
+            {
+                CrystalDecisions.CrystalReports.Engine.ReportObject reportObject =
+                    c.ReportDefinition.ReportObjects[paraName];
+                FieldObject field = (FieldObject) reportObject;
+                field.Left = (int)billMarginInfo.Left_Margin;
+                field.Top = (int)billMarginInfo.Top_Margin;
+                field.Height = (int)billMarginInfo.Hight;
+                // The barcode field and its caption use the "Free 3 of 9" font so their text
+                // renders as bars. Every other field uses Consolas.
+                if (paraName == "Barcode1")
+                {
+                    // A FontStyle other than Regular, Bold or Italic applies no font, so the
+                    // object keeps its design-time font.
+                    if (billMarginInfo.FontStyle == "Regular")
+                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Regular));
+                    else if (billMarginInfo.FontStyle == "Bold")
+                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Bold));
+                    else if (billMarginInfo.FontStyle == "Italic")
+                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Italic));
+                }
+                else
+                {
+                    if (billMarginInfo.FontStyle == "Regular")
+                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Regular));
+                    else if (billMarginInfo.FontStyle == "Bold")
+                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Bold));
+                    else if (billMarginInfo.FontStyle == "Italic")
+                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Italic));
+                }
+
+                if (billMarginInfo.Align == "Left")
+                    field.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
+                else if (billMarginInfo.Align == "Right")
+                    field.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
+                else if (billMarginInfo.Align == "Center")
+                    field.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                else if (billMarginInfo.Align == "Justified")
+                    field.ObjectFormat.HorizontalAlignment = Alignment.Justified;
+
+               
+                if (billMarginInfo.Need_To_Print == 0)
+                    field.Width = 0;
+                else
+                    field.Width = (int)billMarginInfo.Width;
+
+                CrystalDecisions.CrystalReports.Engine.ReportObject reportlabel =
+                    c.ReportDefinition.ReportObjects["lbl" + paraName];
+                TextObject label = (TextObject) reportlabel;
+                label.Left = (int)billMarginInfo.Lbl_Left_Margin;
+                label.Top = (int)billMarginInfo.Lbl_Top_Margin;
+                // The caption takes the field's height. There is no separate caption height in the
+                // layout row.
+                label.Height = (int)billMarginInfo.Hight;
+
+                // The caption is hidden together with its field, using the same Need_To_Print
+                // flag.
+                if (billMarginInfo.Need_To_Print == 0)
+                {
+                    label.Width = 0;
+                }
+                else
+                {
+                    label.Width = (int)billMarginInfo.Lbl_Width;
+                }
+                label.Text = billMarginInfo.Lable_Name;
+
+                if (paraName == "Barcode1")
+                {
+                    if (billMarginInfo.FontStyle == "Regular")
+                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Regular));
+                    else if (billMarginInfo.FontStyle == "Bold")
+                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Bold));
+                    else if (billMarginInfo.FontStyle == "Italic")
+                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Italic));
+                }
+                else
+                {
+                    if (billMarginInfo.FontStyle == "Regular")
+                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Regular));
+                    else if (billMarginInfo.FontStyle == "Bold")
+                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Bold));
+                    else if (billMarginInfo.FontStyle == "Italic")
+                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Italic));
+                }
+
+                // The caption has its own alignment setting, separate from the field's Align.
+                if (billMarginInfo.Label_Align == "Left")
+                    label.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
+                else if (billMarginInfo.Label_Align == "Right")
+                    label.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
+                else if (billMarginInfo.Label_Align == "Center")
+                    label.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
+                else if (billMarginInfo.Label_Align == "Justified")
+                    label.ObjectFormat.HorizontalAlignment = Alignment.Justified;
+            }
+        }
+
+        // Add New Product
+        private void button2_Click(object sender, EventArgs e)
+        {
+            ComFuntion = new CommonFuntion();
+            // Permission 21 gates adding a product for the current user's job role.
+            if (ComFuntion.CheckPermission(Program.userDetails.JobRole, 21))
+            {
+                AddNewSupperMarketProduct addNewItem = new AddNewSupperMarketProduct();
+                // ShowDialog is modal, so the refresh below runs only after the entry form closes.
+                // A product added there then appears in the item list and name combo.
+                addNewItem.ShowDialog();
+                GetAllitems();
+                ComboItemName();
+                // Focus returns to the code box so the cashier can continue scanning or typing.
+                txtCode.Focus();
+            }
+            else
+            {
+                MessageBox.Show("You don't have access to Add New Product ID = 21."
+                    , "Permission Denied", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        //Add new Product tooltip
+        private void btnAddnewProduct_MouseEnter(object sender, EventArgs e)
+        {
+            // The handler does nothing when the sender is not a Button.
+            Button btn = sender as Button;
+            if (btn != null)
+            {
+                // The tooltip text is set again on every mouse enter.
+                toolTip.SetToolTip(btn, "Add New Product.");
+            }
+        }
+
+        //Print Last Bill tooltip
+        private void btnLastBill_MouseEnter(object sender, EventArgs e)
+        {
+            Button btn = sender as Button;
+            if (btn != null)
+            {
+                toolTip.SetToolTip(btn, "Print Last Bill.");
+            }
+        }
+
+        //Cash payment tooltip
+        private void btnCashPay_MouseEnter(object sender, EventArgs e)
+        {
+            Button btn = sender as Button;
+            if (btn != null)
+            {
+                toolTip.SetToolTip(btn, "Cash payment.");
+            }
+        }
+    }
+}
