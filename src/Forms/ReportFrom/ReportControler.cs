@@ -320,7 +320,7 @@ namespace SmartPOS.Forms.ReportFrom
             }
             else
             {
-                sql = $"SELECT tblid.InvoiceAmount, tblid.InvoicePayAmount, tblid.InvoiceBalAmount, tblid.PayMethod, tblid.Status, tblid.Cash, tblid.Card, SUM(tblsms.TotalPrice) AS TotalInvoice FROM tbl_pos_invoice_details tblid LEFT JOIN tbl_pos_supper_market_sales tblsms ON tblid.ID = tblsms.InvoiceID WHERE LocationID = '{locationID}' AND tblid.cDate BETWEEN '{Escape(fromDateTime)}' AND '{Escape(toDateTime)}' GROUP BY tblsms.InvoiceID;";
+                sql = $"SELECT tblid.InvoiceAmount, tblid.InvoicePayAmount, tblid.InvoiceBalAmount, tblid.PayMethod, tblid.Status, tblid.Cash, tblid.Card, SUM(tblsms.TotalPrice) AS TotalInvoice FROM tbl_pos_invoice_details tblid LEFT JOIN tbl_pos_supper_market_sales tblsms ON tblid.ID = tblsms.InvoiceID WHERE tblid.LocationID = '{locationID}' AND tblid.cDate BETWEEN '{Escape(fromDateTime)}' AND '{Escape(toDateTime)}' GROUP BY tblsms.InvoiceID;";
             }
             var dt = FillDataTable(sql);
             return dt;

@@ -1,9 +1,5 @@
 using MySql.Data.MySqlClient;
 using SmartPOS.Controler;
-using SmartPOS.Forms.Master;
-using SmartPOS.Forms.MedicalCenterForms.Customer;
-using SmartPOS.Forms.MedicalCenterForms.Invoice;
-using SmartPOS.Token;
 using System.Collections.Generic;
 using System.Data;
 using System.Security;
