@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using SmartPOS.Controler;
 using MySql.Data.MySqlClient;
-using SmartPOS.Properties;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Data.OleDb;
@@ -14,7 +13,6 @@ using System.Runtime.CompilerServices;
 using SmartPOS.Forms.CustomerForms;
 using System.Diagnostics.Eventing.Reader;
 using System.Drawing.Drawing2D;
-using SmartPOS.Models;
 
 namespace SmartPOS.Forms
 {

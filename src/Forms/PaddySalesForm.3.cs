@@ -172,6 +172,7 @@ namespace SmartPOS.Forms
             {
                 if (MessageBox.Show("Do You Want to Exit?", "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
+                    saleCont.UpdateNextInvoiceNumber(invoiceInfo.InvNumber, invoiceInfo.InvCode, true);
                     // The customer display is reset to 0.00 before the form closes.
                     if (Program.systemSettingInfo.CustomerDisplay) Program.ShowLabelAndData(0, "0.00");
                     this.Close();
@@ -420,7 +421,7 @@ namespace SmartPOS.Forms
             {
                 BillSetting = PrintSettingOper.LoadBillSetingDataForSelectedObject("Supper_Market_Card_Bill_Sinhala");
             }
-            SmartPOS.Forms.SupperMarketForms.CardBill bill = new SupperMarketForms.CardBill();
+            SmartPOS.Forms.SparePartsShopForms.CardBill bill = new SparePartsShopForms.CardBill();
             saleCont = new SalesControler();
             bool IsDueAmount;
             // A bill counts as having a due amount only when less was paid than the total;
@@ -531,9 +532,9 @@ namespace SmartPOS.Forms
                 {
                     // The match compares the whole ToString() text of each driver paper size with
                     // the configured POSpaperSize, so the setting must hold that exact text. The
-                    // raw kind number is read from the private "kind" field and cast to the
+                    // raw kind number (RawKind, which Mono's PaperSize has too) is cast to the
                     // Crystal paper size below; when no size matches, y stays 0.
-                    y = Convert.ToInt32(pdl.PrinterSettings.PaperSizes[i].GetType().GetField("kind", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pdl.PrinterSettings.PaperSizes[i]));
+                    y = pdl.PrinterSettings.PaperSizes[i].RawKind;
                     break;
                 }
             }
@@ -543,7 +544,7 @@ namespace SmartPOS.Forms
             // One copy, collated, pages 1 to 100.
             bill.PrintToPrinter(1, true, 1, 100);
         }
-        private void SetTextBoxAlign2(SmartPOS.Forms.SupperMarketForms.CardBill c, string TextName, string TextValue)
+        private void SetTextBoxAlign2(SmartPOS.Forms.SparePartsShopForms.CardBill c, string TextName, string TextValue)
         {
             // Report text objects are named "lbl" plus the given name. The cast throws when that
             // object is not a text object.

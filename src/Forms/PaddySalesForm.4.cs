@@ -9,6 +9,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using SmartPOS.Controler;
 using SmartPOS.Forms.SettingsForms.PrintigSetting;
+using SmartPOS.Forms.SparePartsShopForms;
 using SmartPOS.Forms.SupperMarketForms;
 
 namespace SmartPOS.Forms
@@ -310,13 +311,11 @@ namespace SmartPOS.Forms
             {
                 if (pDialog1.PrinterSettings.PaperSizes[i1].ToString() == prmPaperName)
                 {
-                    // The paper's numeric kind is read from the private "kind" field of the
-                    // matching System.Drawing.Printing.PaperSize entry and later cast to the
+                    // The paper's numeric kind (RawKind, which Mono's PaperSize has too) of the
+                    // matching System.Drawing.Printing.PaperSize entry is later cast to the
                     // Crystal PaperSize enum. Matching is by the exact ToString() text against
                     // POSpaperSize.
-                    hsar = Convert.ToInt32(pDialog1.PrinterSettings.PaperSizes[i1].GetType()
-                        .GetField("kind", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .GetValue(pDialog1.PrinterSettings.PaperSizes[i1]));
+                    hsar = pDialog1.PrinterSettings.PaperSizes[i1].RawKind;
                     // Only the first entry with a matching name is used.
                     break;
                 }

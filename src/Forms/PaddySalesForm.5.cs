@@ -4,8 +4,6 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using SmartPOS.General_Classes;
-using SmartPOS.Reports;
 
 namespace SmartPOS.Forms
 {
@@ -25,7 +23,7 @@ namespace SmartPOS.Forms
         }
         private void button2_Click_1(object sender, EventArgs e)
         {
-            SalesForm previousForm = new SalesForm();
+            PaddySalesForm previousForm = new PaddySalesForm();
             previousForm.Show();
         }
         private void button2_MouseEnter(object sender, EventArgs e)

@@ -10,7 +10,6 @@ using System.Threading;
 using System.Linq;
 using System.ServiceProcess;
 using System.Data;
-using SmartPOS.Forms.PaddyForm;
 
 namespace SmartPOS.Forms
 {

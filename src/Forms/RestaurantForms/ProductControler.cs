@@ -1,0 +1,44 @@
+using SmartPOS.Controler;
+using System;
+using MySql.Data.MySqlClient;
+
+namespace SmartPOS.Forms.RestaurantForms
+{
+    /// <summary>
+    /// Reads the switches of tbl_pos_system_setting, which lives in the local database of this
+    /// till.
+    /// </summary>
+    public class ProductControler : BaseControler
+    {
+        /// <summary>
+        /// True when the setting row of that ObjName has ObjValue 1. A missing row or a failed
+        /// query gives false.
+        /// </summary>
+        internal bool ChekSystemAction(string name)
+        {
+            bool Check = false;
+            MySqlConnection con = new MySqlConnection(Program.ConnectionStringLocal.ToString());
+            string query = String.Empty;
+            try
+            {
+                con.Open();
+                query = "SELECT tpss.ObjValue FROM tbl_pos_system_setting tpss WHERE tpss.ObjName = @name;";
+                MySqlCommand cmd = new MySqlCommand(query, con);
+                cmd.Parameters.Add("@name", name);
+                object value = cmd.ExecuteScalar();
+                if (value != null && value != DBNull.Value && Convert.ToInt32(value) == 1)
+                    Check = true;
+            }
+            catch (Exception ex)
+            {
+                ErrorForm frm = new ErrorForm(ex.Message, query);
+                frm.ShowDialog();
+            }
+            finally
+            {
+                con.Close();
+            }
+            return Check;
+        }
+    }
+}
