@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.Configuration;
 using System.Data;
 using System.Drawing;
 using System.IO.Ports;
+using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using SmartPOS.Controler;
@@ -30,6 +32,18 @@ namespace SmartPOS
         public static string col3 = "LightSteelBlue";
         public static string hText = "White";
         public static string Text = "Black";
+
+        /// <summary>
+        /// MySql.Data 6.9.12 reads SHOW WARNINGS after every statement that leaves a note or a
+        /// warning, and MariaDB sends those rows in utf8mb3, a name the driver does not know for
+        /// the character set it knows as utf8; the driver is told that they are the same.
+        /// </summary>
+        static Program()
+        {
+            Type charSetMap = typeof(MySqlConnection).Assembly.GetType("MySql.Data.MySqlClient.CharSetMap");
+            IDictionary mapping = (IDictionary)charSetMap.GetField("mapping", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            mapping["utf8mb3"] = mapping["utf8"];
+        }
 
         static Form customerDisplay;
         static Label customerDisplayLabel;

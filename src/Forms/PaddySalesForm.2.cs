@@ -734,6 +734,10 @@ namespace SmartPOS.Forms
             }
             else
             {
+                // With the last line gone the bill's figures go back to zero with its total.
+                SubTotalAmount = NetTotalAmount = DiscountAmount = TotalAmount = 0;
+                lblSubTot.Text = lblNetTot.Text = "0.00";
+                lblItemCount.Text = "0";
                 lblTotAmount.Text = "0.00";
                 if (Program.systemSettingInfo.CustomerDisplay)
                     Program.ShowLabelAndData(2, lblTotAmount.Text.Trim());

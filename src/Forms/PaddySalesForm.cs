@@ -20,14 +20,14 @@ namespace SmartPOS.Forms
         #region Properties Securing
 
         /// <summary>
-        /// These fields are static, so all instances of this form share them, and constructing a
-        /// new instance replaces them.
+        /// The static fields are shared by all instances of this form, and constructing a new
+        /// instance replaces them. Each sales window keeps its own invoice.
         /// </summary>
         static System.Data.DataTable itemsTable;
-        static InvoiceBillDetails invoiceDetails;
+        InvoiceBillDetails invoiceDetails;
         static SalesControler saleCont;
         static RestaurantForms.ProductControler prodCont;
-        static InvoiceInfo invoiceInfo;
+        InvoiceInfo invoiceInfo;
         static SettingController settingCont;
         PrintDialog p = new PrintDialog();
         #endregion
@@ -391,7 +391,8 @@ namespace SmartPOS.Forms
         }
        
         /// <summary>
-        /// Also unticks wholesale, so wholesale pricing never carries over to the next customer.
+        /// Also sets wholesale back to the shop's default ("A wholesale business"), so a customer's
+        /// wholesale pricing never carries over to the next customer.
         /// </summary>
         private void ClearCustomer()
         {
@@ -405,7 +406,7 @@ namespace SmartPOS.Forms
             lblPoints.Text = "0.00";
             lblDueAmount.Text = "0.00";
 
-            chkWholesale.Checked = false;
+            chkWholesale.Checked = Program.systemSettingInfo.Awholesalebusiness;
         }
         /// <summary>
         /// Totals go back to zero, and the card fee and tax boxes are unticked, for each new sale.

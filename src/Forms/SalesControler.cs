@@ -89,12 +89,14 @@ namespace SmartPOS.Forms
 
         /// <summary>
         /// closing false: the number is taken now, so the counter moves on to number + 1. closing
-        /// true: the screen closes with the number unused, so the counter goes back to it.
+        /// true: the screen closes with the number unused, so the counter goes back to it, unless
+        /// another sales screen has taken a later number since.
         /// </summary>
         internal bool UpdateNextInvoiceNumber(int number, string code, bool closing)
         {
-            int next = closing ? number : number + 1;
-            return ExecuteWithParameters("UPDATE tbl_pos_invoice_number SET InvNumber = @number WHERE InvCode = @code;", "@number", next, "@code", code);
+            if (closing)
+                return ExecuteWithParameters("UPDATE tbl_pos_invoice_number SET InvNumber = @number WHERE InvCode = @code AND InvNumber = @number + 1;", "@number", number, "@code", code);
+            return ExecuteWithParameters("UPDATE tbl_pos_invoice_number SET InvNumber = @number WHERE InvCode = @code;", "@number", number + 1, "@code", code);
         }
 
         internal bool UpdateLablePrice(string id, string value)

@@ -30,30 +30,38 @@ namespace SmartPOS.Tests
             Exception error = null;
             Thread thread = new Thread(() =>
             {
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                HashSet<Form> answered = new HashSet<Form>();
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                    {
-                        if (!answered.Add(dialog)) continue;
-                        string text = MessageText(dialog);
-                        if (text != null) Messages.Add(text);
-                        if (answer != null) answer(dialog);
-                        else if (text != null) dialog.DialogResult = DialogResult.Yes;
-                        else dialog.Close();
-                    }
-                };
-                timer.Start();
-                try { action(); }
+                try { Answering(action, answer); }
                 catch (Exception ex) { error = ex; }
-                timer.Stop();
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             if (!thread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("The form did not finish.");
             if (error != null) throw new Exception("UI: " + error.Message, error);
+        }
+
+        static void Answering(Action action, Action<Form> answer)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            HashSet<Form> answered = new HashSet<Form>();
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!answered.Add(dialog)) continue;
+                    string text = MessageText(dialog);
+                    if (text != null) Messages.Add(text);
+                    if (answer != null) answer(dialog);
+                    else if (text != null) dialog.DialogResult = DialogResult.Yes;
+                    else dialog.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally
+            {
+                timer.Stop();
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+            }
         }
 
         /// <summary>
