@@ -98,7 +98,8 @@ namespace SmartPOS
         /// </summary>
         public static void LoadSettings(int userId)
         {
-            foreach (DataRow row in Table("SELECT ID, UseryName, JobRole FROM tbl_pos_users WHERE ID = @id;", ConnectionString, new MySqlParameter("@id", userId)).Rows)
+            BaseControler db = new BaseControler();
+            foreach (DataRow row in db.FillDataTable("SELECT ID, UseryName, JobRole FROM tbl_pos_users WHERE ID = @id;", ConnectionString, new MySqlParameter("@id", userId)).Rows)
             {
                 userDetails = new UserDetails
                 {
@@ -108,23 +109,17 @@ namespace SmartPOS
                 };
             }
 
-            foreach (DataRow row in Table("SELECT * FROM tbl_pos_software_company_profile LIMIT 1;", ConnectionString).Rows)
+            foreach (DataRow row in db.FillDataTable("SELECT SoftwareCompanyName, SoftwareCompanyMobileNo, SoftwareCompanyURL FROM tbl_pos_software_company_profile LIMIT 1;", ConnectionString).Rows)
             {
                 softCompanyProfile = new SoftwareCompanyProfile
                 {
-                    ID = Convert.ToInt32(row["ID"]),
                     SoftwareCompanyName = row["SoftwareCompanyName"].ToString(),
-                    SoftwareCompanyAddress = row["SoftwareCompanyAddress"].ToString(),
                     SoftwareCompanyMobileNo = row["SoftwareCompanyMobileNo"].ToString(),
-                    SoftwareCompanyURL = row["SoftwareCompanyURL"].ToString(),
-                    SoftwareCompanyWEB = row["SoftwareCompanyWEB"].ToString(),
-                    SoftwareCompanyLogo = row["SoftwareCompanyLogo"].ToString(),
-                    SoftwareCompanyCode = row["SoftwareCompanyCode"].ToString(),
-                    SoftwareCompanyAdd = row["SoftwareCompanyAdd"].ToString()
+                    SoftwareCompanyURL = row["SoftwareCompanyURL"].ToString()
                 };
             }
 
-            foreach (DataRow row in Table("SELECT tcp.*, tl.Location FROM tbl_pos_company_profile tcp LEFT JOIN tbl_pos_locations tl ON tl.ID = tcp.LocationID LIMIT 1;", ConnectionString).Rows)
+            foreach (DataRow row in db.FillDataTable("SELECT tcp.*, tl.Location FROM tbl_pos_company_profile tcp LEFT JOIN tbl_pos_locations tl ON tl.ID = tcp.LocationID LIMIT 1;", ConnectionString).Rows)
             {
                 companyProfile = new CompanyProfile
                 {
@@ -141,7 +136,7 @@ namespace SmartPOS
             }
             IsEng = companyProfile.IsEnglish;
 
-            foreach (DataRow row in Table("SELECT POSprinterName, POSpaperSize FROM tbl_pos_ref_printer_settings LIMIT 1;", ConnectionString).Rows)
+            foreach (DataRow row in db.FillDataTable("SELECT POSprinterName, POSpaperSize FROM tbl_pos_ref_printer_settings LIMIT 1;", ConnectionString).Rows)
             {
                 printerInfo = new PrinterInfo
                 {
@@ -153,34 +148,25 @@ namespace SmartPOS
             // Each row's ObjName, without its spaces, is the name of the property it sets:
             // 'Card Payment Fee' sets CardPaymentFee, 'A wholesale business' Awholesalebusiness.
             systemChagesInfo = new SystemChagesInfo();
-            foreach (DataRow row in Table("SELECT ObjName, ObjValue FROM tbl_pos_chages;", ConnectionString).Rows)
+            foreach (DataRow row in db.FillDataTable("SELECT ObjName, ObjValue FROM tbl_pos_chages;", ConnectionString).Rows)
             {
                 typeof(SystemChagesInfo).GetProperty(row["ObjName"].ToString().Replace(" ", ""))
                     ?.SetValue(systemChagesInfo, Convert.ToDecimal(row["ObjValue"]));
             }
 
             systemSettingInfo = new SystemSettingInfo();
-            foreach (DataRow row in Table("SELECT ObjName, ObjValue FROM tbl_pos_system_setting;", ConnectionStringLocal).Rows)
+            foreach (DataRow row in db.FillDataTable("SELECT ObjName, ObjValue FROM tbl_pos_system_setting;", ConnectionStringLocal).Rows)
             {
                 typeof(SystemSettingInfo).GetProperty(row["ObjName"].ToString().Replace(" ", ""))
                     ?.SetValue(systemSettingInfo, Convert.ToInt32(row["ObjValue"]) == 1);
             }
 
             systemDevices = new SystemDevices();
-            foreach (DataRow row in Table("SELECT CustomerDisplayPort, CustomerDisplayWindows FROM tbl_pos_system_devices LIMIT 1;", ConnectionStringLocal).Rows)
+            foreach (DataRow row in db.FillDataTable("SELECT CustomerDisplayPort, CustomerDisplayWindows FROM tbl_pos_system_devices LIMIT 1;", ConnectionStringLocal).Rows)
             {
                 systemDevices.COMPort = row["CustomerDisplayPort"].ToString();
                 systemDevices.CustomerDisplayWindows = Convert.ToInt32(row["CustomerDisplayWindows"]) == 1;
             }
-        }
-
-        static DataTable Table(string sql, string connectionString, params MySqlParameter[] parameters)
-        {
-            DataTable table = new DataTable();
-            MySqlDataAdapter adapter = new MySqlDataAdapter(sql, connectionString);
-            adapter.SelectCommand.Parameters.AddRange(parameters);
-            adapter.Fill(table);
-            return table;
         }
 
         /// <summary>

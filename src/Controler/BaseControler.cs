@@ -12,8 +12,16 @@ namespace SmartPOS.Controler
     {
         public DataTable FillDataTable(string sql)
         {
+            return FillDataTable(sql, Program.ConnectionString);
+        }
+
+        /// <summary>
+        /// The rows of the statement, run on the given connection with the given parameters.
+        /// </summary>
+        public DataTable FillDataTable(string sql, string connectionString, params MySqlParameter[] parameters)
+        {
             DataTable dt = new DataTable();
-            Run(sql, Program.ConnectionString, cmd => new MySqlDataAdapter(cmd).Fill(dt));
+            Run(sql, connectionString, cmd => { cmd.Parameters.AddRange(parameters); new MySqlDataAdapter(cmd).Fill(dt); });
             return dt;
         }
 
@@ -54,6 +62,16 @@ namespace SmartPOS.Controler
         public void ExecutenonQueryVoid(string sql, string connectionString)
         {
             Run(sql, connectionString, cmd => cmd.ExecuteNonQuery());
+        }
+
+        /// <summary>
+        /// Runs the statement with the given parameters; true when it ran without an error.
+        /// </summary>
+        public bool ExecuteNonQuery(string sql, params MySqlParameter[] parameters)
+        {
+            bool done = false;
+            Run(sql, Program.ConnectionString, cmd => { cmd.Parameters.AddRange(parameters); cmd.ExecuteNonQuery(); done = true; });
+            return done;
         }
 
         /// <summary>

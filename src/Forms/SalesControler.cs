@@ -81,7 +81,7 @@ namespace SmartPOS.Forms
         /// </summary>
         internal bool UpdateInvoiceDate(ref InvoiceInfo invoiceInfo, string date)
         {
-            bool Check = ExecuteWithParameters("UPDATE tbl_pos_invoice_number SET InvDate = @date WHERE InvCode = @code;", "@date", date, "@code", invoiceInfo.InvCode);
+            bool Check = ExecuteNonQuery("UPDATE tbl_pos_invoice_number SET InvDate = @date WHERE InvCode = @code;", new MySqlParameter("@date", date), new MySqlParameter("@code", invoiceInfo.InvCode));
             if (Check)
                 invoiceInfo.InvDate = date;
             return Check;
@@ -95,23 +95,23 @@ namespace SmartPOS.Forms
         internal bool UpdateNextInvoiceNumber(int number, string code, bool closing)
         {
             if (closing)
-                return ExecuteWithParameters("UPDATE tbl_pos_invoice_number SET InvNumber = @number WHERE InvCode = @code AND InvNumber = @number + 1;", "@number", number, "@code", code);
-            return ExecuteWithParameters("UPDATE tbl_pos_invoice_number SET InvNumber = @number WHERE InvCode = @code;", "@number", number + 1, "@code", code);
+                return ExecuteNonQuery("UPDATE tbl_pos_invoice_number SET InvNumber = @number WHERE InvCode = @code AND InvNumber = @number + 1;", new MySqlParameter("@number", number), new MySqlParameter("@code", code));
+            return ExecuteNonQuery("UPDATE tbl_pos_invoice_number SET InvNumber = @number WHERE InvCode = @code;", new MySqlParameter("@number", number + 1), new MySqlParameter("@code", code));
         }
 
         internal bool UpdateLablePrice(string id, string value)
         {
-            return ExecuteWithParameters("UPDATE tbl_pos_items SET labled_price = @value WHERE ID = @id;", "@value", value, "@id", id);
+            return ExecuteNonQuery("UPDATE tbl_pos_items SET labled_price = @value WHERE ID = @id;", new MySqlParameter("@value", value), new MySqlParameter("@id", id));
         }
 
         internal bool UpdateSpecialPrice(string id, string value)
         {
-            return ExecuteWithParameters("UPDATE tbl_pos_items SET special_price = @value WHERE ID = @id;", "@value", value, "@id", id);
+            return ExecuteNonQuery("UPDATE tbl_pos_items SET special_price = @value WHERE ID = @id;", new MySqlParameter("@value", value), new MySqlParameter("@id", id));
         }
 
         internal bool UpdateWholesalPrice(string id, string value)
         {
-            return ExecuteWithParameters("UPDATE tbl_pos_items SET wholesale_price = @value WHERE ID = @id;", "@value", value, "@id", id);
+            return ExecuteNonQuery("UPDATE tbl_pos_items SET wholesale_price = @value WHERE ID = @id;", new MySqlParameter("@value", value), new MySqlParameter("@id", id));
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace SmartPOS.Forms
         internal InvoiceBillDetails GetLastBillDetails(int id)
         {
             InvoiceBillDetails details = new InvoiceBillDetails();
-            DataTable dt = FillDataTableWithID("SELECT tid.InvNumber, tid.SubTotalAmount, tid.NetTotalAmount, tid.DiscountAmount, tid.InvoiceAmount, tid.InvoicePayAmount, tid.InvoiceBalAmount, tid.PayMethod, tid.CardPaymentFee, tid.TAX, IFNULL(tc.CustomerName, '') AS CustomerName, IFNULL(tu.UseryName, '') AS UseryName, tid.cDate FROM tbl_pos_invoice_details tid LEFT JOIN tbl_pos_customers tc ON tc.ID = tid.CustomerID LEFT JOIN tbl_pos_users tu ON tu.ID = tid.cUser WHERE tid.ID = @id;", id);
+            DataTable dt = FillDataTable("SELECT tid.InvNumber, tid.SubTotalAmount, tid.NetTotalAmount, tid.DiscountAmount, tid.InvoiceAmount, tid.InvoicePayAmount, tid.InvoiceBalAmount, tid.PayMethod, tid.CardPaymentFee, tid.TAX, IFNULL(tc.CustomerName, '') AS CustomerName, IFNULL(tu.UseryName, '') AS UseryName, tid.cDate FROM tbl_pos_invoice_details tid LEFT JOIN tbl_pos_customers tc ON tc.ID = tid.CustomerID LEFT JOIN tbl_pos_users tu ON tu.ID = tid.cUser WHERE tid.ID = @id;", Program.ConnectionString, new MySqlParameter("@id", id));
             foreach (DataRow row in dt.Rows)
             {
                 details.InvoiceNumber = row["InvNumber"].ToString();
@@ -155,56 +155,7 @@ namespace SmartPOS.Forms
         /// </summary>
         internal DataTable GetSuppermarketBill(int id)
         {
-            return FillDataTableWithID("SELECT tsms.ItemCode, tsms.ItemName, tsms.LabledPrice, tsms.SpecialPrice, tsms.Quantity, tsms.TotalPrice FROM tbl_pos_supper_market_sales tsms WHERE tsms.InvoiceID = @id ORDER BY tsms.ID;", id);
-        }
-
-        private DataTable FillDataTableWithID(string query, int id)
-        {
-            DataTable dt = new DataTable();
-            MySqlConnection con = new MySqlConnection(Program.ConnectionString.ToString());
-            try
-            {
-                con.Open();
-                MySqlCommand cmd = new MySqlCommand(query, con);
-                cmd.Parameters.Add("@id", id);
-                MySqlDataAdapter da = new MySqlDataAdapter(cmd);
-                da.Fill(dt);
-            }
-            catch (Exception ex)
-            {
-                ErrorForm frm = new ErrorForm(ex.Message, query);
-                frm.ShowDialog();
-            }
-            finally
-            {
-                con.Close();
-            }
-            return dt;
-        }
-
-        private bool ExecuteWithParameters(string query, string name1, object value1, string name2, object value2)
-        {
-            bool Check = false;
-            MySqlConnection con = new MySqlConnection(Program.ConnectionString.ToString());
-            try
-            {
-                con.Open();
-                MySqlCommand cmd = new MySqlCommand(query, con);
-                cmd.Parameters.Add(name1, value1);
-                cmd.Parameters.Add(name2, value2);
-                cmd.ExecuteNonQuery();
-                Check = true;
-            }
-            catch (Exception ex)
-            {
-                ErrorForm frm = new ErrorForm(ex.Message, query);
-                frm.ShowDialog();
-            }
-            finally
-            {
-                con.Close();
-            }
-            return Check;
+            return FillDataTable("SELECT tsms.ItemCode, tsms.ItemName, tsms.LabledPrice, tsms.SpecialPrice, tsms.Quantity, tsms.TotalPrice FROM tbl_pos_supper_market_sales tsms WHERE tsms.InvoiceID = @id ORDER BY tsms.ID;", Program.ConnectionString, new MySqlParameter("@id", id));
         }
     }
 }

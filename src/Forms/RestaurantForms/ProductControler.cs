@@ -16,29 +16,9 @@ namespace SmartPOS.Forms.RestaurantForms
         /// </summary>
         internal bool ChekSystemAction(string name)
         {
-            bool Check = false;
-            MySqlConnection con = new MySqlConnection(Program.ConnectionStringLocal.ToString());
-            string query = String.Empty;
-            try
-            {
-                con.Open();
-                query = "SELECT tpss.ObjValue FROM tbl_pos_system_setting tpss WHERE tpss.ObjName = @name;";
-                MySqlCommand cmd = new MySqlCommand(query, con);
-                cmd.Parameters.Add("@name", name);
-                object value = cmd.ExecuteScalar();
-                if (value != null && value != DBNull.Value && Convert.ToInt32(value) == 1)
-                    Check = true;
-            }
-            catch (Exception ex)
-            {
-                ErrorForm frm = new ErrorForm(ex.Message, query);
-                frm.ShowDialog();
-            }
-            finally
-            {
-                con.Close();
-            }
-            return Check;
+            object value = Scalar("SELECT tpss.ObjValue FROM tbl_pos_system_setting tpss WHERE tpss.ObjName = @name;",
+                Program.ConnectionStringLocal, new MySqlParameter("@name", name));
+            return value != null && value != DBNull.Value && Convert.ToInt32(value) == 1;
         }
     }
 }

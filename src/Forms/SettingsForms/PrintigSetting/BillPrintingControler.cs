@@ -18,28 +18,8 @@ namespace SmartPOS.Forms.SettingsForms.PrintigSetting
         internal List<BillMargingInfo> LoadBillSetingDataForSelectedObject(string name)
         {
             List<BillMargingInfo> list = new List<BillMargingInfo>();
-            DataTable dt = new DataTable();
-            MySqlConnection con = new MySqlConnection(Program.ConnectionString.ToString());
-            string query = String.Empty;
-            try
-            {
-                con.Open();
-                query = "SELECT tbps.* FROM tbl_pos_bill_printing_setting tbps WHERE tbps.Object_Name = @name;";
-                MySqlCommand cmd = new MySqlCommand(query, con);
-                cmd.Parameters.Add("@name", name);
-                MySqlDataAdapter da = new MySqlDataAdapter(cmd);
-                da.Fill(dt);
-            }
-            catch (Exception ex)
-            {
-                ErrorForm frm = new ErrorForm(ex.Message, query);
-                frm.ShowDialog();
-            }
-            finally
-            {
-                con.Close();
-            }
-
+            DataTable dt = FillDataTable("SELECT tbps.* FROM tbl_pos_bill_printing_setting tbps WHERE tbps.Object_Name = @name;",
+                Program.ConnectionString, new MySqlParameter("@name", name));
             foreach (DataRow row in dt.Rows)
             {
                 BillMargingInfo info = new BillMargingInfo();
