@@ -21,23 +21,11 @@ namespace SmartPOS.Tests
         }
 
         /// <summary>
-        /// Answers message boxes OK and hands the Payments dialog to act once it is showing.
-        /// </summary>
-        static Action<Form> Answer(Action<Form> act)
-        {
-            return dialog =>
-            {
-                if (Ui.MessageText(dialog) != null) dialog.DialogResult = DialogResult.OK;
-                else dialog.BeginInvoke((Action)(() => act(dialog)));
-            };
-        }
-
-        /// <summary>
         /// Pays the amount by the button (btnCash or btnCard); a refused payment closes the dialog.
         /// </summary>
         static Action<Form> Pay(string amount, string button)
         {
-            return Answer(dialog =>
+            return Ui.Answer(dialog =>
             {
                 Ui.Type(Ui.Control<TextBox>(dialog, "txtPayAmount"), amount);
                 Ui.Click(Ui.Control<Button>(dialog, button));
@@ -171,7 +159,7 @@ namespace SmartPOS.Tests
                 Ui.Key(code, Keys.F9);
                 Assert.Equal(invoice, Ui.Control<Label>(form, "lblInvoiceNo").Text);
                 Assert.Equal(1, Ui.Control<DataTable>(form, "dt").Rows.Count);
-            }, Answer(dialog =>
+            }, Ui.Answer(dialog =>
             {
                 TextBox amount = Ui.Control<TextBox>(dialog, "txtPayAmount");
                 Ui.Type(amount, "50");

@@ -22,18 +22,6 @@ namespace SmartPOS.Tests
                 "INSERT INTO tbl_pos_items (ID, item_name, barcode, labled_price, special_price, InStock) VALUES (1, 'Soap', '4790001', 100, 90, 20);");
         }
 
-        /// <summary>
-        /// Answers message boxes OK and hands any other dialog to act once it is showing.
-        /// </summary>
-        static Action<Form> Answer(Action<Form> act)
-        {
-            return dialog =>
-            {
-                if (Ui.MessageText(dialog) != null) dialog.DialogResult = DialogResult.OK;
-                else dialog.BeginInvoke((Action)(() => act(dialog)));
-            };
-        }
-
         static int Counter()
         {
             return Convert.ToInt32(TestDatabase.Scalar("SELECT InvNumber FROM tbl_pos_invoice_number;"));
@@ -112,7 +100,7 @@ namespace SmartPOS.Tests
                 Assert.Equal("Tea", dt.Rows[0]["item_name"]);
                 Assert.Equal(3m, dt.Rows[0]["quantity"]);
                 Assert.Equal("150.00", Ui.Control<Label>(form, "lblTotAmount").Text);
-            }, Answer(dialog =>
+            }, Ui.Answer(dialog =>
             {
                 Button save = Ui.Control<Button>(dialog, "btnSave");
                 Ui.Click(save);
@@ -189,7 +177,7 @@ namespace SmartPOS.Tests
                 fourth.Show();
                 string[] numbers = new[] { first, third, fourth }.Select(f => Ui.Control<Label>(f, "lblInvoiceNo").Text).Concat(new[] { sold }).ToArray();
                 Assert.Equal(4, numbers.Distinct().Count());
-            }, Answer(dialog => Ui.Click(Ui.Control<Button>(dialog, "btnCash"))));
+            }, Ui.Answer(dialog => Ui.Click(Ui.Control<Button>(dialog, "btnCash"))));
             Assert.Equal(sold, TestDatabase.Scalar("SELECT InvNumber FROM tbl_pos_invoice_details;"));
         }
 

@@ -65,6 +65,19 @@ namespace SmartPOS.Tests
         }
 
         /// <summary>
+        /// An answer that closes message boxes with OK and hands any other dialog to act once it
+        /// is showing.
+        /// </summary>
+        public static Action<Form> Answer(Action<Form> act)
+        {
+            return dialog =>
+            {
+                if (MessageText(dialog) != null) dialog.DialogResult = DialogResult.OK;
+                else dialog.BeginInvoke((Action)(() => act(dialog)));
+            };
+        }
+
+        /// <summary>
         /// The text of a message box, or null for any other form.
         /// </summary>
         public static string MessageText(Form form)
