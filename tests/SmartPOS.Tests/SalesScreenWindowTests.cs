@@ -38,14 +38,15 @@ namespace SmartPOS.Tests
                 "INSERT INTO tbl_pos_customers (ID, CustomerName) VALUES (1, 'Nimal Perera');" +
                 "INSERT INTO tbl_pos_invoice_details (ID, InvNumber, SubTotalAmount, NetTotalAmount, InvoiceAmount, InvoicePayAmount, PayMethod, cUser, CustomerID, cDate) VALUES (1, 'INV0001', 200, 200, 200, 200, 'Card', 1, 0, NOW());" +
                 "INSERT INTO tbl_pos_supper_market_sales (InvoiceID, ItemCode, ItemName, Quantity) VALUES (1, 1, 'Soap', 2);");
+            Action printLastBill = () => Ui.Run(() =>
+            {
+                PaddySalesForm form = new PaddySalesForm();
+                form.Show();
+                Ui.Click(Ui.Control<Button>(form, "btnLastBill"));
+            });
             try
             {
-                Ui.Run(() =>
-                {
-                    PaddySalesForm form = new PaddySalesForm();
-                    form.Show();
-                    Ui.Click(Ui.Control<Button>(form, "btnLastBill"));
-                });
+                printLastBill();
                 string card = File.ReadAllText(file);
                 Assert.Contains("Report: SmartPOS.Forms.SparePartsShopForms.CardBill", card);
                 Assert.Contains("Printer: SmartPOS_Printer", card);
@@ -55,12 +56,7 @@ namespace SmartPOS.Tests
                 Assert.DoesNotContain("Due Amount :", card);
 
                 TestDatabase.Execute("INSERT INTO tbl_pos_invoice_details (ID, InvNumber, InvoiceAmount, InvoicePayAmount, InvoiceBalAmount, PayMethod, cUser, CustomerID, cDate) VALUES (2, 'INV0002', 300, 100, 200, 'Cash', 1, 1, NOW());");
-                Ui.Run(() =>
-                {
-                    PaddySalesForm form = new PaddySalesForm();
-                    form.Show();
-                    Ui.Click(Ui.Control<Button>(form, "btnLastBill"));
-                });
+                printLastBill();
                 string cash = File.ReadAllText(file);
                 Assert.Contains("Report: SmartPOS.Forms.SparePartsShopForms.CashBill", cash);
                 Assert.Contains("InvoiceNumber = INV0002", cash);
