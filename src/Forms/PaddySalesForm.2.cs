@@ -922,6 +922,7 @@ namespace SmartPOS.Forms
                 // reports Msg.
                 if (pay1.Msg)
                     newForm();
+                pay1.Dispose();
             }
             else
             {
@@ -934,6 +935,7 @@ namespace SmartPOS.Forms
                 pay1.ShowDialog();
                 if (pay1.Msg)
                     newForm();
+                pay1.Dispose();
             }
         }
         /// <summary>

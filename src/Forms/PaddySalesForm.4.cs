@@ -485,6 +485,7 @@ namespace SmartPOS.Forms
                 // ShowDialog is modal, so the refresh below runs only after the entry form closes.
                 // A product added there then appears in the item list and name combo.
                 addNewItem.ShowDialog();
+                addNewItem.Dispose();
                 GetAllitems();
                 ComboItemName();
                 // Focus returns to the code box so the cashier can continue scanning or typing.

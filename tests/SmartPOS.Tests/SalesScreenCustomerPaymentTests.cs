@@ -146,9 +146,14 @@ namespace SmartPOS.Tests
             Assert.Equal(16.5m, Number("SELECT Points FROM tbl_pos_customers WHERE ID = 1;"));
         }
 
+        /// <summary>
+        /// The dialog is disposed once closed: left to the finalizer, its refusal messages (owned
+        /// by it under Mono) made it lay out again on the finalizer thread, which killed the program.
+        /// </summary>
         [Fact]
         public void TooLittleWithoutACustomerOrANonNumericAmountIsRefused()
         {
+            Form payment = null;
             Ui.Run(() =>
             {
                 PaddySalesForm form = new PaddySalesForm();
@@ -159,8 +164,10 @@ namespace SmartPOS.Tests
                 Ui.Key(code, Keys.F9);
                 Assert.Equal(invoice, Ui.Control<Label>(form, "lblInvoiceNo").Text);
                 Assert.Equal(1, Ui.Control<DataTable>(form, "dt").Rows.Count);
+                Assert.True(payment.IsDisposed);
             }, Ui.Answer(dialog =>
             {
+                payment = dialog;
                 TextBox amount = Ui.Control<TextBox>(dialog, "txtPayAmount");
                 Ui.Type(amount, "50");
                 Ui.Click(Ui.Control<Button>(dialog, "btnCash"));

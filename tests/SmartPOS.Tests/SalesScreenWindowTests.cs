@@ -74,11 +74,13 @@ namespace SmartPOS.Tests
         [Fact]
         public void AddNewProductRefusesAnEmptyNameAndAddsAnItemTheScreenFindsByCodeBarcodeAndName()
         {
+            Form entry = null;
             Ui.Run(() =>
             {
                 PaddySalesForm form = new PaddySalesForm();
                 form.Show();
                 Ui.Click(Ui.Control<Button>(form, "btnAddnewProduct"));
+                Assert.True(entry.IsDisposed);
                 int id = Convert.ToInt32(TestDatabase.Scalar("SELECT ID FROM tbl_pos_items WHERE item_name = 'Tea';"));
 
                 TextBox code = Ui.Control<TextBox>(form, "txtCode");
@@ -98,6 +100,7 @@ namespace SmartPOS.Tests
                 Assert.Equal("150.00", Ui.Control<Label>(form, "lblTotAmount").Text);
             }, Ui.Answer(dialog =>
             {
+                entry = dialog;
                 Button save = Ui.Control<Button>(dialog, "btnSave");
                 Ui.Click(save);
                 Ui.Type(Ui.Control<TextBox>(dialog, "txtItemName"), "Tea");
