@@ -20,8 +20,8 @@ namespace SmartPOS.Forms
     {
         /// <summary>
         /// Runs on every change to the code box. It looks the text up as a barcode, then adds or
-        /// merges a bill line, and treats 10-character codes as weighed items. Empty text clears
-        /// the head panel.
+        /// merges a bill line, and treats 10-digit codes ended by Enter as weighed items. Empty
+        /// text clears the head panel.
         /// </summary>
         private void txtCode_TextChanged(object sender, EventArgs e)
         {
@@ -298,14 +298,15 @@ namespace SmartPOS.Forms
                 }
                 // Every branch above that adds a line clears txtCode before this check, so a scan
                 // already sold as a barcode item does not also run here as a weighed code. A
-                // 10-character code is read as five digits of item ID followed by five digits of
-                // quantity in thousandths.
-                if (txtCode.Text.Length == 10)
+                // 10-digit code is read as five digits of item ID followed by five digits of
+                // quantity in thousandths, only when Enter ends it (txtCode_KeyDown passes its
+                // KeyEventArgs), so a longer barcode typed one character at a time is not read as
+                // one at its tenth character.
+                if (txtCode.Text.Length == 10 && e is KeyEventArgs && txtCode.Text.All(char.IsDigit))
                 {
                     var strcode = txtCode.Text;
                     // int.Parse then ToString drops leading zeros, so "00042" is looked up as
-                    // "42". Both halves must be digits; int.Parse and decimal.Parse throw
-                    // otherwise.
+                    // "42".
                     var itemid = int.Parse(strcode.Substring(0, 5)).ToString();
                     // Example: "0004201250" gives item "42" and quantity 1250 / 1000 = 1.25. The
                     // largest quantity this format carries is 99.999.

@@ -685,6 +685,10 @@ namespace SmartPOS.Forms
 
                 if (e.KeyCode == Keys.Return)
                 {
+                    // Enter ends a 10-character code, which txtCode_TextChanged then reads as a
+                    // weighed item's scale code.
+                    if (txtCode.Text.Length == 10)
+                        txtCode_TextChanged(sender, e);
 
                     if (!String.IsNullOrWhiteSpace(txtCode.Text))
                     {

@@ -17,7 +17,8 @@ namespace SmartPOS.Tests
         {
             TestDatabase.Execute("DELETE FROM tbl_pos_items; INSERT INTO tbl_pos_items (ID, item_name, barcode, barcode2, barcode3, labled_price, special_price, InStock, ReOder, buy, `get`, PartNo) VALUES " +
                 "(1, 'Soap', '111', '112', '113', 100, 90, 20, 10, 0, 0, 'S1'), (2, 'Milk', '222', NULL, NULL, 50, 0, 5, 10, 2, 1, 'M1'), (3, 'Bread', '333', NULL, NULL, 40, 0, 9, 1, 1, 1, 'B1'), " +
-                "(4, 'Tea', '444', NULL, NULL, 30, 0, 9, 1, 0, 0, 'T1'), (5, 'Tea Gold', '444', NULL, NULL, 35, 0, 9, 1, 0, 0, 'T2'), (6, 'Rice', NULL, NULL, NULL, 200, 0, 9, 1, 0, 0, 'R1');");
+                "(4, 'Tea', '444', NULL, NULL, 30, 0, 9, 1, 0, 0, 'T1'), (5, 'Tea Gold', '444', NULL, NULL, 35, 0, 9, 1, 0, 0, 'T2'), (6, 'Rice', NULL, NULL, NULL, 200, 0, 9, 1, 0, 0, 'R1'), " +
+                "(7, 'Oil', '0000600001234', NULL, NULL, 500, 480, 9, 1, 0, 0, 'OIL-1LITRE');");
         }
 
         T Get<T>(string name) => Ui.Control<T>(form, name);
@@ -56,10 +57,17 @@ namespace SmartPOS.Tests
                 Assert.Equal("Tea - 30.00", names.Text);
                 Assert.Equal(new[] { "Soap 3 270.00" }, Lines());
 
-                Ui.Type(code, "0000601500");
-                Ui.Type(code, "0000100250");
+                Ui.Type(code, "0000601500", Keys.Return);
+                Ui.Type(code, "0000100250", Keys.Return);
                 Assert.Equal(new[] { "Soap 3.25 292.50", "Rice 1.5 300.00" }, Lines());
                 Assert.Equal("625.00", Get<Label>("lblSubTot").Text);
+
+                // A longer barcode scanned one character at a time, and a 10-character part no,
+                // are not read as scale codes.
+                foreach (char c in "0000600001234") code.Text += c;
+                Assert.Equal(new[] { "Soap 3.25 292.50", "Rice 1.5 300.00", "Oil 1 480.00" }, Lines());
+                Ui.Type(code, "OIL-1LITRE", Keys.Return);
+                Assert.Equal("480.00", Get<TextBox>("txtSpecPrice").Text);
             });
         }
 
