@@ -629,11 +629,12 @@ namespace SmartPOS.Forms
             if (e.KeyCode == Keys.F5)
             {
                 int columnIndex = 3;  //qnty
-                int CIndex = gridDataDetails.CurrentCell.RowIndex;
+                int CIndex = gridDataDetails.CurrentCell?.RowIndex ?? -1;
                 if (gridDataDetails.SelectedRows.Count == 0)
                     CIndex = gridDataDetails.Rows.Count - 1;
-                // Keeps the chosen row and column inside the grid before it moves CurrentCell.
-                if ((CIndex < gridDataDetails.Rows.Count) && (columnIndex < gridDataDetails.Columns.Count))
+                // Keeps the chosen row and column inside the grid before it moves CurrentCell; an
+                // empty bill has no current cell and no row, so the key does nothing.
+                if ((CIndex >= 0) && (CIndex < gridDataDetails.Rows.Count) && (columnIndex < gridDataDetails.Columns.Count))
                 {
                     gridDataDetails.CurrentCell = gridDataDetails.Rows[CIndex].Cells[columnIndex];
                     gridDataDetails.BeginEdit(true);
@@ -644,10 +645,10 @@ namespace SmartPOS.Forms
             if (e.KeyCode == Keys.F6)
             {
                 int columnIndex = 4;  //special price
-                int CIndex = gridDataDetails.CurrentCell.RowIndex;
+                int CIndex = gridDataDetails.CurrentCell?.RowIndex ?? -1;
                 if (gridDataDetails.SelectedRows.Count == 0)
                     CIndex = gridDataDetails.Rows.Count - 1;
-                if ((CIndex < gridDataDetails.Rows.Count) && (columnIndex < gridDataDetails.Columns.Count))
+                if ((CIndex >= 0) && (CIndex < gridDataDetails.Rows.Count) && (columnIndex < gridDataDetails.Columns.Count))
                 {
                     gridDataDetails.CurrentCell = gridDataDetails.Rows[CIndex].Cells[columnIndex];
                     gridDataDetails.BeginEdit(true);
@@ -657,10 +658,10 @@ namespace SmartPOS.Forms
             if (e.KeyCode == Keys.F7)
             {
                 int columnIndex = 5;  //total price
-                int CIndex = gridDataDetails.CurrentCell.RowIndex;
+                int CIndex = gridDataDetails.CurrentCell?.RowIndex ?? -1;
                 if (gridDataDetails.SelectedRows.Count == 0)
                     CIndex = gridDataDetails.Rows.Count - 1;
-                if ((CIndex < gridDataDetails.Rows.Count) && (columnIndex < gridDataDetails.Columns.Count))
+                if ((CIndex >= 0) && (CIndex < gridDataDetails.Rows.Count) && (columnIndex < gridDataDetails.Columns.Count))
                 {
                     gridDataDetails.CurrentCell = gridDataDetails.Rows[CIndex].Cells[columnIndex];
                     gridDataDetails.BeginEdit(true);

@@ -85,7 +85,11 @@ namespace SmartPOS.Tests
             File.Delete(scaleFile);
             Ui.Run(() =>
             {
-                Open("111", "333");
+                Open();
+                // On an empty bill there is no cell to open.
+                Ui.Key(Get<TextBox>("txtCustCard"), Keys.F5);
+                Ui.Type(Get<TextBox>("txtCode"), "111");
+                Ui.Type(Get<TextBox>("txtCode"), "333");
                 Assert.Equal("quantity", Edit(0, Keys.F5, "3"));
                 Assert.Equal(new[] { "Soap 3 270.00", "Rice 1 200.00" }, Lines());
                 Assert.Equal("500.00", Get<Label>("lblSubTot").Text);
