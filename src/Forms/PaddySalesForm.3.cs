@@ -541,8 +541,9 @@ namespace SmartPOS.Forms
             bill.PrintOptions.PrinterName = Program.printerInfo.POSprinterName;
             bill.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)y;
 
-            // One copy, collated, pages 1 to 100.
+            // One copy, collated, pages 1 to 100, then the report's print job is freed.
             bill.PrintToPrinter(1, true, 1, 100);
+            bill.Dispose();
         }
         private void SetTextBoxAlign2(SmartPOS.Forms.SparePartsShopForms.CardBill c, string TextName, string TextValue)
         {

@@ -324,8 +324,10 @@ namespace SmartPOS.Forms
             myobj.PrintOptions.PrinterName = Program.printerInfo.POSprinterName;
             myobj.PrintOptions.PaperSize = (PaperSize) hsar;
 
-            // Prints one collated copy, covering pages 1 to 100 of the report.
+            // Prints one collated copy, covering pages 1 to 100 of the report, then frees the
+            // report's print job.
             myobj.PrintToPrinter(1, true, 1, 100);
+            myobj.Dispose();
         }
 
         /// <summary>
