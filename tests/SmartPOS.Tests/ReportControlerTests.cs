@@ -65,15 +65,18 @@ namespace SmartPOS.Tests
         {
             TestDatabase.Execute("INSERT INTO tbl_pos_invoice_details (ID, InvoiceAmount, InvoicePayAmount, InvoiceBalAmount, PayMethod, Status, Cash, Card, LocationID, cDate) VALUES " +
                 "(501, 300, 500, 200, 'Cash', 'Complete', 300, 0, 1, '2024-05-01 09:00:00'), (502, 150, 150, 0, 'Card', 'Complete', 0, 150, 2, '2024-05-01 10:00:00'), " +
-                "(503, 80, 80, 0, 'Cash', 'Complete', 80, 0, 2, '2024-05-02 10:00:00');" +
+                "(503, 80, 80, 0, 'Cash', 'Complete', 80, 0, 2, '2024-05-02 10:00:00'), (504, 40, 40, 0, 'Cash', 'Complete', 40, 0, 3, '2024-05-01 11:00:00'), " +
+                "(505, 60, 60, 0, 'Card', 'Complete', 0, 60, 3, '2024-05-01 12:00:00');" +
                 "INSERT INTO tbl_pos_supper_market_sales (InvoiceID, ItemCode, TotalPrice, cDate) VALUES (501, 1, 100, '2024-05-01 09:00:00'), " +
                 "(501, 2, 200, '2024-05-01 09:00:00'), (502, 1, 150, '2024-05-01 10:00:00'), (503, 1, 80, '2024-05-02 10:00:00');");
             ReportControler report = new ReportControler();
-            Assert.Equal(new[] { "300.00 500.00 200.00 Cash Complete 300.00 0.00 300.00", "150.00 150.00 0.00 Card Complete 0.00 150.00 150.00" },
+            // Invoices without supermarket lines keep a row each.
+            Assert.Equal(new[] { "300.00 500.00 200.00 Cash Complete 300.00 0.00 300.00", "150.00 150.00 0.00 Card Complete 0.00 150.00 150.00",
+                "40.00 40.00 0.00 Cash Complete 40.00 0.00 ", "60.00 60.00 0.00 Card Complete 0.00 60.00 " },
                 Rows(report.GetDayInvoice("2024-05-01"), "InvoiceAmount", "InvoicePayAmount", "InvoiceBalAmount", "PayMethod", "Status", "Cash", "Card", "TotalInvoice"));
-            Assert.Equal(new[] { "300.00 Cash", "150.00 Card" }, Rows(report.GetDayToDayInvoice("2024-05-01", 0), "InvoiceAmount", "PayMethod"));
+            Assert.Equal(new[] { "300.00 Cash", "150.00 Card", "40.00 Cash", "60.00 Card" }, Rows(report.GetDayToDayInvoice("2024-05-01", 0), "InvoiceAmount", "PayMethod"));
             Assert.Equal(new[] { "150.00 0.00 150.00" }, Rows(report.GetDayToDayInvoice("2024-05-01", 2), "InvoiceAmount", "Cash", "Card"));
-            Assert.Equal(new[] { "300.00 300.00", "150.00 150.00", "80.00 80.00" },
+            Assert.Equal(new[] { "300.00 300.00", "150.00 150.00", "80.00 80.00", "40.00 ", "60.00 " },
                 Rows(report.GetDayInvoice("2024-05-01 00:00:00", "2024-05-02 23:59:59", 0), "InvoiceAmount", "TotalInvoice"));
             Assert.Equal(new[] { "150.00 150.00", "80.00 80.00" },
                 Rows(report.GetDayInvoice("2024-05-01 00:00:00", "2024-05-02 23:59:59", 2), "InvoiceAmount", "TotalInvoice"));

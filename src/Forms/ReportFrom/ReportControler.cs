@@ -79,9 +79,9 @@ namespace SmartPOS.Forms.ReportFrom
 
         internal DataTable GetDayInvoice(string date)
         {
-            // The LEFT JOIN keeps invoices that have no supermarket lines. TotalInvoice is the sum
-            // of an invoice's line totals.
-            string sql = $"SELECT tblid.InvoiceAmount, tblid.InvoicePayAmount, tblid.InvoiceBalAmount, tblid.PayMethod, tblid.Status, tblid.Cash, tblid.Card, SUM(tblsms.TotalPrice) AS TotalInvoice FROM tbl_pos_invoice_details tblid LEFT JOIN tbl_pos_supper_market_sales tblsms ON tblid.ID = tblsms.InvoiceID WHERE date(tblid.cDate) = '{Escape(date)}' GROUP BY tblsms.InvoiceID;";
+            // The LEFT JOIN keeps invoices that have no supermarket lines, one row per invoice.
+            // TotalInvoice is the sum of an invoice's line totals.
+            string sql = $"SELECT tblid.InvoiceAmount, tblid.InvoicePayAmount, tblid.InvoiceBalAmount, tblid.PayMethod, tblid.Status, tblid.Cash, tblid.Card, SUM(tblsms.TotalPrice) AS TotalInvoice FROM tbl_pos_invoice_details tblid LEFT JOIN tbl_pos_supper_market_sales tblsms ON tblid.ID = tblsms.InvoiceID WHERE date(tblid.cDate) = '{Escape(date)}' GROUP BY tblid.ID;";
             var dt = FillDataTable(sql);
             return dt;
         }
@@ -316,11 +316,11 @@ namespace SmartPOS.Forms.ReportFrom
             string sql = string.Empty;
             if (locationID == 0)
             {
-                sql = $"SELECT tblid.InvoiceAmount, tblid.InvoicePayAmount, tblid.InvoiceBalAmount, tblid.PayMethod, tblid.Status, tblid.Cash, tblid.Card, SUM(tblsms.TotalPrice) AS TotalInvoice FROM tbl_pos_invoice_details tblid LEFT JOIN tbl_pos_supper_market_sales tblsms ON tblid.ID = tblsms.InvoiceID WHERE tblid.cDate BETWEEN '{Escape(fromDateTime)}' AND '{Escape(toDateTime)}' GROUP BY tblsms.InvoiceID;";
+                sql = $"SELECT tblid.InvoiceAmount, tblid.InvoicePayAmount, tblid.InvoiceBalAmount, tblid.PayMethod, tblid.Status, tblid.Cash, tblid.Card, SUM(tblsms.TotalPrice) AS TotalInvoice FROM tbl_pos_invoice_details tblid LEFT JOIN tbl_pos_supper_market_sales tblsms ON tblid.ID = tblsms.InvoiceID WHERE tblid.cDate BETWEEN '{Escape(fromDateTime)}' AND '{Escape(toDateTime)}' GROUP BY tblid.ID;";
             }
             else
             {
-                sql = $"SELECT tblid.InvoiceAmount, tblid.InvoicePayAmount, tblid.InvoiceBalAmount, tblid.PayMethod, tblid.Status, tblid.Cash, tblid.Card, SUM(tblsms.TotalPrice) AS TotalInvoice FROM tbl_pos_invoice_details tblid LEFT JOIN tbl_pos_supper_market_sales tblsms ON tblid.ID = tblsms.InvoiceID WHERE tblid.LocationID = '{locationID}' AND tblid.cDate BETWEEN '{Escape(fromDateTime)}' AND '{Escape(toDateTime)}' GROUP BY tblsms.InvoiceID;";
+                sql = $"SELECT tblid.InvoiceAmount, tblid.InvoicePayAmount, tblid.InvoiceBalAmount, tblid.PayMethod, tblid.Status, tblid.Cash, tblid.Card, SUM(tblsms.TotalPrice) AS TotalInvoice FROM tbl_pos_invoice_details tblid LEFT JOIN tbl_pos_supper_market_sales tblsms ON tblid.ID = tblsms.InvoiceID WHERE tblid.LocationID = '{locationID}' AND tblid.cDate BETWEEN '{Escape(fromDateTime)}' AND '{Escape(toDateTime)}' GROUP BY tblid.ID;";
             }
             var dt = FillDataTable(sql);
             return dt;
