@@ -44,9 +44,12 @@ namespace SmartPOS.Tests
             Assert.Equal(new[] { "1 7 Screen 250.00 3.000 750.00", "2 8 Battery 100.00 1.000 100.00" },
                 lines.Rows.Cast<DataRow>().Select(r => string.Join(" ", r["count"], r["ID"], r["item_name"], r["labled_price"], r["quantity"], r["total_price"])));
 
-            cards.UpdateSherviceShopSalesLablePrice("7", "300", id, 900m);
-            cards.UpdateSherviceShopSalesQuntity("8", "4", id, 400m);
-            Assert.Equal("7 300.00 1.000 900.00,7 300.00 2.000 900.00,8 100.00 4.000 400.00,8 100.00 5.000 500.00,9 300.00 1.000 300.00", TestDatabase.Scalar(
+            // An edit of an item with two lines shows once in the summed view.
+            cards.UpdateSherviceShopSalesQuntity("7", "4", id, 1000m);
+            cards.UpdateSherviceShopSalesLablePrice("7", "300", id, 1200m);
+            DataRow screen = cards.getServiceShopSales(id).Rows[0];
+            Assert.Equal("7 300.00 4.000 1200.00", string.Join(" ", screen["ID"], screen["labled_price"], screen["quantity"], screen["total_price"]));
+            Assert.Equal("7 300.00 0.000 0.00,7 300.00 4.000 1200.00,8 100.00 1.000 100.00,8 100.00 5.000 500.00,9 300.00 1.000 300.00", TestDatabase.Scalar(
                 "SELECT GROUP_CONCAT(ItemCode, ' ', LabledPrice, ' ', Quantity, ' ', TotalPrice ORDER BY ItemCode, JobCardID, Quantity) FROM tbl_pos_service_shop_sales;"));
         }
     }

@@ -175,15 +175,21 @@ namespace SmartPOS.Forms.ServicesShopForms
         }
         internal void UpdateSherviceShopSalesLablePrice(string id, string cellValue, int jobCardID, decimal total)
         {
-            // This sets every row with this job card and item code, not a single line. The caller
-            // supplies the total, for example price 250 × quantity 2 = 500.
-            InsertUpdateNonQueryAndReturnIndex("UPDATE tbl_pos_service_shop_sales SET LabledPrice = '" + MySqlHelper.EscapeString(cellValue ?? string.Empty) + "',TotalPrice = '" + total.ToString()+"' WHERE JobCardID = '" + jobCardID + "' AND ItemCode = '" + MySqlHelper.EscapeString(id ?? string.Empty) + "';");
+            // The price goes on every line with this job card and item code, and the caller's total
+            // (for example price 250 × the summed quantity 2 = 500) on the first of them, so the
+            // summed view shows it once.
+            ExecuteNonQuery("UPDATE tbl_pos_service_shop_sales SET LabledPrice = @price, TotalPrice = 0 WHERE JobCardID = @card AND ItemCode = @item;",
+                new MySqlParameter("@price", cellValue), new MySqlParameter("@card", jobCardID), new MySqlParameter("@item", id));
+            InsertUpdateNonQueryAndReturnIndex("UPDATE tbl_pos_service_shop_sales SET LabledPrice = '" + MySqlHelper.EscapeString(cellValue ?? string.Empty) + "',TotalPrice = '" + total.ToString()+"' WHERE JobCardID = '" + jobCardID + "' AND ItemCode = '" + MySqlHelper.EscapeString(id ?? string.Empty) + "' ORDER BY ID LIMIT 1;");
         }
         internal void UpdateSherviceShopSalesQuntity(string id, string cellValue, int jobCardID, decimal total)
         {
-            // As with the price update, this changes every row for the job card and item code. The
-            // caller computes the total from the new quantity.
-            InsertUpdateNonQueryAndReturnIndex("UPDATE tbl_pos_service_shop_sales SET Quantity = '" + MySqlHelper.EscapeString(cellValue ?? string.Empty) + "',TotalPrice = '" + total.ToString() + "' WHERE JobCardID = '" + jobCardID + "' AND ItemCode = '" + MySqlHelper.EscapeString(id ?? string.Empty) + "';");
+            // The new quantity and the total the caller computes from it go on the first line with
+            // this job card and item code, and its other lines go to zero, so the summed view
+            // shows the new quantity once.
+            ExecuteNonQuery("UPDATE tbl_pos_service_shop_sales SET Quantity = 0, TotalPrice = 0 WHERE JobCardID = @card AND ItemCode = @item;",
+                new MySqlParameter("@card", jobCardID), new MySqlParameter("@item", id));
+            InsertUpdateNonQueryAndReturnIndex("UPDATE tbl_pos_service_shop_sales SET Quantity = '" + MySqlHelper.EscapeString(cellValue ?? string.Empty) + "',TotalPrice = '" + total.ToString() + "' WHERE JobCardID = '" + jobCardID + "' AND ItemCode = '" + MySqlHelper.EscapeString(id ?? string.Empty) + "' ORDER BY ID LIMIT 1;");
         }
     }
 }
