@@ -842,11 +842,10 @@ namespace SmartPOS
                     // If the table does not exist, create it
                     if (tableExists == 0)
                     {
-                        // The CREATE names its schema explicitly, so the table is created in
-                        // smart_pos_database whatever the connection's default schema is. The
-                        // existence check above looks only at DATABASE().
+                        // The table is created in the connection's database, the one the
+                        // existence check above looks at.
                         string createTableSql = @"
-                        CREATE TABLE smart_pos_database.tbl_pos_bill_printermessage (
+                        CREATE TABLE tbl_pos_bill_printermessage (
                           ID INT(11) NOT NULL AUTO_INCREMENT,
                           Message VARCHAR(255) DEFAULT NULL,
                           Message2 VARCHAR(255) DEFAULT NULL,

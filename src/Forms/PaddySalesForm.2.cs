@@ -88,7 +88,7 @@ namespace SmartPOS.Forms
                                     txtSpecPrice.Text = dr["wholesale_price"].ToString();
                                 else
                                     txtSpecPrice.Text = dr["special_price"].ToString();
-                                txtTotPrice.Text = dr["special_price"].ToString();
+                                txtTotPrice.Text = txtSpecPrice.Text;
                             }
                             txtQnt.Enabled = true;
                             txtQnt.Text = "1";

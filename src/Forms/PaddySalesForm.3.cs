@@ -204,7 +204,7 @@ namespace SmartPOS.Forms
                                 else
                                     txtSpecPrice.Text = dd["special_price"].ToString();
 
-                                txtTotPrice.Text = dd["special_price"].ToString();
+                                txtTotPrice.Text = txtSpecPrice.Text;
                                 txtInStock.Text = dd["InStock"].ToString();
                                 txtReoder.Text = dd["ReOder"].ToString();
                                 txtBuyingCost.Text = dd["buying_cost"].ToString();
@@ -245,7 +245,7 @@ namespace SmartPOS.Forms
         }
         private void txtItemName_Enter(object sender, EventArgs e)
         {
-            TextBox fc = sender as TextBox;
+            Control fc = sender as Control;
             if (fc != null)
             {
                 fc.BackColor = Color.Yellow;
@@ -260,7 +260,7 @@ namespace SmartPOS.Forms
         }
         private void txtItemName_Leave(object sender, EventArgs e)
         {
-            TextBox fc = sender as TextBox;
+            Control fc = sender as Control;
             if (fc != null)
             {
                 fc.BackColor = Color.White;

@@ -118,6 +118,8 @@ namespace SmartPOS.Forms
                 CusMobile = "";
                 Points = 0;
                 lblPoints.Text = "";
+                CusDue = 0;
+                lblDueAmount.Text = "";
             }
         }
         #endregion

@@ -715,10 +715,9 @@ namespace SmartPOS.Forms
                                 txtItemName.Text = Row["item_name"].ToString();
                                 txtLabPrice.Text = Row["labled_price"].ToString();
                                 // The price depends on the IsWholesale field, not on the
-                                // chkWholesale box. The total box is filled from special_price
-                                // either way.
+                                // chkWholesale box. The total box shows the same price.
                                 txtSpecPrice.Text = (IsWholesale == true) ? Row["wholesale_price"].ToString() : Row["special_price"].ToString();
-                                txtTotPrice.Text = Row["special_price"].ToString();
+                                txtTotPrice.Text = txtSpecPrice.Text;
                                 txtInStock.Text = Row["InStock"].ToString();
                                 txtReoder.Text = Row["ReOder"].ToString();
                                 txtBuyingCost.Text = Row["buying_cost"].ToString();
