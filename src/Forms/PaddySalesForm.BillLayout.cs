@@ -17,11 +17,11 @@ namespace SmartPOS.Forms
     public partial class PaddySalesForm : Form
     {
         /// <summary>
-        /// Applies one saved layout row to a CardBill object in the same way SetParameterAlign does
-        /// for CashBill. It follows the same naming rule: field paraName plus caption "lbl" +
+        /// Applies one saved layout row to a CardBill object in the same way the CashBill overload
+        /// does. It follows the same naming rule: field paraName plus caption "lbl" +
         /// paraName.
         /// </summary>
-        private void SetParameterAlign2(CardBill c, string paraName, BillMargingInfo billMarginInfo)
+        private void SetParameterAlign(CardBill c, string paraName, BillMargingInfo billMarginInfo)
         {
             if (paraName == "Picture1")
             {
@@ -155,7 +155,7 @@ namespace SmartPOS.Forms
             }
 
             
-            CashBill myobj = new CashBill();
+            CashBill bill = new CashBill();
             saleCont = new SalesControler();
             bool cashInv;
 
@@ -169,7 +169,7 @@ namespace SmartPOS.Forms
 
             PrintDialog pDialog1 = new PrintDialog();
 
-            myobj.SetDataSource(table);
+            bill.SetDataSource(table);
             // GetCurrentDirectory has no trailing separator, so CompanyImage must start with one.
             // For example, "C:\POS" plus "\logo.png" gives "C:\POS\logo.png".
             string imagePath = Directory.GetCurrentDirectory() + Program.companyProfile.CompanyImage;
@@ -177,57 +177,57 @@ namespace SmartPOS.Forms
             // Each Find returns null when no saved setting has exactly this Value_Name. That null
             // then fails on its first member access in SetParameterAlign. The names are matched
             // character for character, including "Discoun".
-            SetParameterAlign(myobj, "CompanyName1",
+            SetParameterAlign(bill, "CompanyName1",
                 billMarginInf.Find(x => x.Value_Name == "Company Name"));
-            SetParameterAlign(myobj, "CompanyAddress1",
+            SetParameterAlign(bill, "CompanyAddress1",
                 billMarginInf.Find(x => x.Value_Name == "Company Address"));
 
-            SetParameterAlign(myobj, "CompanyMobile1",
+            SetParameterAlign(bill, "CompanyMobile1",
                 billMarginInf.Find(x => x.Value_Name == "Company MobileNo"));
-            SetParameterAlign(myobj, "InvoiceNumber1",
+            SetParameterAlign(bill, "InvoiceNumber1",
                 billMarginInf.Find(x => x.Value_Name == "Invoice No"));
-            SetParameterAlign(myobj, "TableName1",
+            SetParameterAlign(bill, "TableName1",
                 billMarginInf.Find(x => x.Value_Name == "Table Name"));
 
-            SetParameterAlign(myobj, "Casher1",
+            SetParameterAlign(bill, "Casher1",
                 billMarginInf.Find(x => x.Value_Name == "Casher"));
-            SetParameterAlign(myobj, "ParameterDate1",
+            SetParameterAlign(bill, "ParameterDate1",
                 billMarginInf.Find(x => x.Value_Name == "Date"));
 
-            SetParameterAlign(myobj, "ParameterTime1",
+            SetParameterAlign(bill, "ParameterTime1",
                 billMarginInf.Find(x => x.Value_Name == "Time"));
 
-            SetParameterAlign(myobj, "SubTotal1",
+            SetParameterAlign(bill, "SubTotal1",
                 billMarginInf.Find(x => x.Value_Name == "Sub Total"));
-            SetParameterAlign(myobj, "Tax1",
+            SetParameterAlign(bill, "Tax1",
                 billMarginInf.Find(x => x.Value_Name == "Tax"));
 
-            SetParameterAlign(myobj, "NetTotal1",
+            SetParameterAlign(bill, "NetTotal1",
                 billMarginInf.Find(x => x.Value_Name == "Net Total"));
-            SetParameterAlign(myobj, "Discount1",
+            SetParameterAlign(bill, "Discount1",
                 billMarginInf.Find(x => x.Value_Name == "Discoun"));
-            SetParameterAlign(myobj, "Total1",
+            SetParameterAlign(bill, "Total1",
                 billMarginInf.Find(x => x.Value_Name == "Total"));
-            SetParameterAlign(myobj, "CashPay1",
+            SetParameterAlign(bill, "CashPay1",
                 billMarginInf.Find(x => x.Value_Name == "Pay Amount"));
 
-            SetParameterAlign(myobj, "Balance1",
+            SetParameterAlign(bill, "Balance1",
                 billMarginInf.Find(x => x.Value_Name == "Balance Amount"));
 
-            SetParameterAlign(myobj, "Barcode1",
+            SetParameterAlign(bill, "Barcode1",
                 billMarginInf.Find(x => x.Value_Name == "BarCode"));
-            SetParameterAlign(myobj, "Message1",
+            SetParameterAlign(bill, "Message1",
                 billMarginInf.Find(x => x.Value_Name == "Message"));
 
-            SetParameterAlign(myobj, "SoftwareCompanyName1",
+            SetParameterAlign(bill, "SoftwareCompanyName1",
                 billMarginInf.Find(x => x.Value_Name == "Software Company Name"));
-            SetParameterAlign(myobj, "SoftwareCompanyNo1",
+            SetParameterAlign(bill, "SoftwareCompanyNo1",
                 billMarginInf.Find(x => x.Value_Name == "Software Company Mobile"));
 
             // The picture layout is applied only when a company image is set. Otherwise Picture1
             // keeps its design-time position and size.
             if (Program.companyProfile.CompanyImage != "")
-                SetParameterAlign(myobj, "Picture1",
+                SetParameterAlign(bill, "Picture1",
                     billMarginInf.Find(x => x.Value_Name == "Image"));
 
             string message = string.Empty;
@@ -236,77 +236,77 @@ namespace SmartPOS.Forms
             // of the layout rows loaded above.
             if (Program.companyProfile.IsEnglish)
             {
-                SetTextBoxAlign(myobj, "Price", "Lb: Price");
-                SetTextBoxAlign(myobj, "SpPrice", "Sp: Price");
-                SetTextBoxAlign(myobj, "Qnt", "Qnt");
-                SetTextBoxAlign(myobj, "Total", "Total");
-                SetTextBoxAlign(myobj, "ItemCount", "Item Count :");
+                SetTextBoxAlign(bill, "Price", "Lb: Price");
+                SetTextBoxAlign(bill, "SpPrice", "Sp: Price");
+                SetTextBoxAlign(bill, "Qnt", "Qnt");
+                SetTextBoxAlign(bill, "Total", "Total");
+                SetTextBoxAlign(bill, "ItemCount", "Item Count :");
 
                 if (cashInv)
                 {
                     // This runs after SetParameterAlign has put Lable_Name on "lblBalance1", so
                     // for an underpaid bill this text replaces the configured label.
-                    SetTextBoxAlign(myobj, "Balance1", "Due Amount :");
+                    SetTextBoxAlign(bill, "Balance1", "Due Amount :");
                 }
                 message = "Thank you Come Agin!";
             }
             else
             {
-                SetTextBoxAlign(myobj, "Price", "සදහන් මිල");
-                SetTextBoxAlign(myobj, "SpPrice", "අපේ මිල");
-                SetTextBoxAlign(myobj, "Qnt", "ගණන");
-                SetTextBoxAlign(myobj, "Total", "එකතුව");
-                SetTextBoxAlign(myobj, "ItemCount", "අයිතම සංඛ්\u200Dයාව :");
+                SetTextBoxAlign(bill, "Price", "සදහන් මිල");
+                SetTextBoxAlign(bill, "SpPrice", "අපේ මිල");
+                SetTextBoxAlign(bill, "Qnt", "ගණන");
+                SetTextBoxAlign(bill, "Total", "එකතුව");
+                SetTextBoxAlign(bill, "ItemCount", "අයිතම සංඛ්\u200Dයාව :");
 
                 if (cashInv)
                 {
-                    SetTextBoxAlign(myobj, "Balance1", "ණය මුදල :");
+                    SetTextBoxAlign(bill, "Balance1", "ණය මුදල :");
                 }
                 message = "ස්තුතීයි නැවත එන්න!";
             }
 
-            myobj.SetParameterValue("CompanyName", Program.companyProfile.CompanyName);
-            myobj.SetParameterValue("CompanyAddress", Program.companyProfile.Address);
-            myobj.SetParameterValue("CompanyMobile", Program.companyProfile.MobileNo);
-            myobj.SetParameterValue("InvoiceNumber", lastInvoiceDetails.InvoiceNumber);
+            bill.SetParameterValue("CompanyName", Program.companyProfile.CompanyName);
+            bill.SetParameterValue("CompanyAddress", Program.companyProfile.Address);
+            bill.SetParameterValue("CompanyMobile", Program.companyProfile.MobileNo);
+            bill.SetParameterValue("InvoiceNumber", lastInvoiceDetails.InvoiceNumber);
 
             // An empty customer name prints as "Walking Customer".
             if (lastInvoiceDetails.CustName != "")
-                myobj.SetParameterValue("TableName", lastInvoiceDetails.CustName);
+                bill.SetParameterValue("TableName", lastInvoiceDetails.CustName);
             else
-                myobj.SetParameterValue("TableName", "Walking Customer");
+                bill.SetParameterValue("TableName", "Walking Customer");
 
-            myobj.SetParameterValue("Casher", lastInvoiceDetails.BillUser);
+            bill.SetParameterValue("Casher", lastInvoiceDetails.BillUser);
             // Date and time use the short formats of the current culture.
-            myobj.SetParameterValue("ParameterDate", lastInvoiceDetails.BillDateTime.ToShortDateString());
-            myobj.SetParameterValue("ParameterTime", lastInvoiceDetails.BillDateTime.ToShortTimeString());
-            myobj.SetParameterValue("SubTotal", lastInvoiceDetails.SubTotalAmount);
-            myobj.SetParameterValue("Tax", lastInvoiceDetails.TAX);
-            myobj.SetParameterValue("NetTotal", lastInvoiceDetails.NetTotalAmount);
+            bill.SetParameterValue("ParameterDate", lastInvoiceDetails.BillDateTime.ToShortDateString());
+            bill.SetParameterValue("ParameterTime", lastInvoiceDetails.BillDateTime.ToShortTimeString());
+            bill.SetParameterValue("SubTotal", lastInvoiceDetails.SubTotalAmount);
+            bill.SetParameterValue("Tax", lastInvoiceDetails.TAX);
+            bill.SetParameterValue("NetTotal", lastInvoiceDetails.NetTotalAmount);
             // The discount is negated so it prints as a deduction. For example, 250 prints as
             // -250.
-            myobj.SetParameterValue("Discount", lastInvoiceDetails.DiscountAmount * -1);
-            myobj.SetParameterValue("Total", lastInvoiceDetails.TotalAmount);
-            myobj.SetParameterValue("CashPay", lastInvoiceDetails.PayAmount);
-            myobj.SetParameterValue("Balance", lastInvoiceDetails.BalenceAmoun);
+            bill.SetParameterValue("Discount", lastInvoiceDetails.DiscountAmount * -1);
+            bill.SetParameterValue("Total", lastInvoiceDetails.TotalAmount);
+            bill.SetParameterValue("CashPay", lastInvoiceDetails.PayAmount);
+            bill.SetParameterValue("Balance", lastInvoiceDetails.BalenceAmoun);
             // The barcode encodes the invoice number, the same value as InvoiceNumber.
-            myobj.SetParameterValue("Barcode", lastInvoiceDetails.InvoiceNumber);
-            myobj.SetParameterValue("Message", message);
-            myobj.SetParameterValue("SoftwareCompanyName", Program.companyProfile.SoftName);
-            myobj.SetParameterValue("SoftwareCompanyNo", Program.companyProfile.SoftMobileNo);
+            bill.SetParameterValue("Barcode", lastInvoiceDetails.InvoiceNumber);
+            bill.SetParameterValue("Message", message);
+            bill.SetParameterValue("SoftwareCompanyName", Program.companyProfile.SoftName);
+            bill.SetParameterValue("SoftwareCompanyNo", Program.companyProfile.SoftMobileNo);
             // An empty path is passed when no company image is set, so the Image parameter always
             // gets a value.
             if (Program.companyProfile.CompanyImage != "")
-                myobj.SetParameterValue("Image", imagePath);
+                bill.SetParameterValue("Image", imagePath);
             else
-                myobj.SetParameterValue("Image", "");
+                bill.SetParameterValue("Image", "");
 
-            crystalReportViewer1.ReportSource = myobj;
+            crystalReportViewer1.ReportSource = bill;
 
             string prmPaperName = Program.printerInfo.POSpaperSize;
             // This stays 0 when no listed paper size matches POSpaperSize. The cast at the
             // PrintOptions step then passes 0.
-            int hsar = 0;
+            int paperKind = 0;
             for (int i1 = 0; i1 <= pDialog1.PrinterSettings.PaperSizes.Count - 1; ++i1)
             {
                 if (pDialog1.PrinterSettings.PaperSizes[i1].ToString() == prmPaperName)
@@ -315,19 +315,19 @@ namespace SmartPOS.Forms
                     // matching System.Drawing.Printing.PaperSize entry is later cast to the
                     // Crystal PaperSize enum. Matching is by the exact ToString() text against
                     // POSpaperSize.
-                    hsar = pDialog1.PrinterSettings.PaperSizes[i1].RawKind;
+                    paperKind = pDialog1.PrinterSettings.PaperSizes[i1].RawKind;
                     // Only the first entry with a matching name is used.
                     break;
                 }
             }
 
-            myobj.PrintOptions.PrinterName = Program.printerInfo.POSprinterName;
-            myobj.PrintOptions.PaperSize = (PaperSize) hsar;
+            bill.PrintOptions.PrinterName = Program.printerInfo.POSprinterName;
+            bill.PrintOptions.PaperSize = (PaperSize) paperKind;
 
             // Prints one collated copy, covering pages 1 to 100 of the report, then frees the
             // report's print job.
-            myobj.PrintToPrinter(1, true, 1, 100);
-            myobj.Dispose();
+            bill.PrintToPrinter(1, true, 1, 100);
+            bill.Dispose();
         }
 
         /// <summary>
@@ -477,7 +477,7 @@ namespace SmartPOS.Forms
         }
 
         // Add New Product
-        private void button2_Click(object sender, EventArgs e)
+        private void btnAddnewProduct_Click(object sender, EventArgs e)
         {
             ComFuntion = new CommonFuntion();
             // Permission 21 gates adding a product for the current user's job role.

@@ -133,19 +133,19 @@ namespace SmartPOS.Forms
                                 // without looking for an existing row.
                                 if (gridDataDetails.Rows.Count > 0)
                                 {
-                                    DataRow[] dr2 = dt.Select("ID = '" + ID.ToString() + "'");
+                                    DataRow[] billRows = dt.Select("ID = '" + ID.ToString() + "'");
 
-                                    if (dr2.Length != 0)
+                                    if (billRows.Length != 0)
                                     {
-                                        if (dr2.Length == 1)
+                                        if (billRows.Length == 1)
                                         {
-                                            foreach (DataRow dr3 in dr2)
+                                            foreach (DataRow billRow in billRows)
                                             {
-                                                decimal quantity = Convert.ToDecimal(dr3["quantity"].ToString());
-                                                decimal labelprice = Convert.ToDecimal(dr3["labled_price"].ToString());
-                                                decimal specialprice = Convert.ToDecimal(dr3["special_price"].ToString());
-                                                decimal totalprice = Convert.ToDecimal(dr3["total_price"].ToString());
-                                                decimal fulltotprice = Convert.ToDecimal(dr3["full_tot_price"].ToString());
+                                                decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
+                                                decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
+                                                decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
+                                                decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
+                                                decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
                                                 if (checkbuy)
                                                 {
                                                     decimal totalqty = quantity + 1;
@@ -166,9 +166,9 @@ namespace SmartPOS.Forms
                                                         dt.Rows.Add(ID, ItemName + " (Free " + (get * divide).ToString() + ")", "0.00", "0.00", getPrice, "0.00", "0.00");
                                                     }
                                                 }
-                                                dr3["quantity"] = quantity + 1;
-                                                dr3["total_price"] = ((quantity + 1) * specialprice).ToString("#.00");
-                                                dr3["full_tot_price"] = ((quantity + 1) * labelprice).ToString("#.00");
+                                                billRow["quantity"] = quantity + 1;
+                                                billRow["total_price"] = ((quantity + 1) * specialprice).ToString("#.00");
+                                                billRow["full_tot_price"] = ((quantity + 1) * labelprice).ToString("#.00");
                                                 // count is the 1-based position shown on the bill.
                                                 // Rows are added and deleted above, so it is
                                                 // rewritten for every row each time.
@@ -187,20 +187,20 @@ namespace SmartPOS.Forms
                                                 txtCode.Text = "";
                                             }
                                         }
-                                        else if (dr2.Length > 1)
+                                        else if (billRows.Length > 1)
                                         {
                                             // Rows sharing this ID are the item row followed by
                                             // the free-item row added after it. Dropping index 1
                                             // leaves the item row first, and its quantity is the
                                             // one carried forward.
-                                            dr2 = RemoveRowAt(dr2, 1);
-                                            foreach (DataRow dr3 in dr2)
+                                            billRows = RemoveRowAt(billRows, 1);
+                                            foreach (DataRow billRow in billRows)
                                             {
-                                                decimal quantity = Convert.ToDecimal(dr3["quantity"].ToString());
-                                                decimal labelprice = Convert.ToDecimal(dr3["labled_price"].ToString());
-                                                decimal specialprice = Convert.ToDecimal(dr3["special_price"].ToString());
-                                                decimal totalprice = Convert.ToDecimal(dr3["total_price"].ToString());
-                                                decimal fulltotprice = Convert.ToDecimal(dr3["full_tot_price"].ToString());
+                                                decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
+                                                decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
+                                                decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
+                                                decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
+                                                decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
 
                                                 decimal tquan = quantity + 1;
                                                 string tqsp = ((quantity + 1) * specialprice).ToString("#.00");
@@ -212,9 +212,9 @@ namespace SmartPOS.Forms
                                                 // scratch instead of stacking on the old one. The
                                                 // item and its free line move to the end of the
                                                 // bill.
-                                                DataRow[] dr5 = dt.Select("ID = '" + ID.ToString() + "'");
-                                                foreach (DataRow dr4 in dr5)
-                                                    dr4.Delete();
+                                                DataRow[] oldRows = dt.Select("ID = '" + ID.ToString() + "'");
+                                                foreach (DataRow oldRow in oldRows)
+                                                    oldRow.Delete();
                                                 dt.Rows.Add(ID, ItemName, LabPrice, SpecPrice, tquan, tqsp, tqlp);
                                                 if (checkbuy)
                                                 {
@@ -339,19 +339,19 @@ namespace SmartPOS.Forms
                             // on this path.
                             if (gridDataDetails.Rows.Count > 0)
                             {
-                                DataRow[] dr2 = dt.Select("ID = '" + itemid + "'");
-                                if (dr2.Length != 0)
+                                DataRow[] billRows = dt.Select("ID = '" + itemid + "'");
+                                if (billRows.Length != 0)
                                 {
-                                    foreach (DataRow dr3 in dr2)
+                                    foreach (DataRow billRow in billRows)
                                     {
-                                        decimal quantity = Convert.ToDecimal(dr3["quantity"].ToString());
-                                        decimal labelprice = Convert.ToDecimal(dr3["labled_price"].ToString());
-                                        decimal specialprice = Convert.ToDecimal(dr3["special_price"].ToString());
-                                        decimal totalprice = Convert.ToDecimal(dr3["total_price"].ToString());
-                                        decimal fulltotprice = Convert.ToDecimal(dr3["full_tot_price"].ToString());
-                                        dr3["quantity"] = quantity + qty;
-                                        dr3["total_price"] = ((quantity + qty) * specialprice).ToString("#.00");
-                                        dr3["full_tot_price"] = ((quantity + qty) * labelprice).ToString("#.00");
+                                        decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
+                                        decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
+                                        decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
+                                        decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
+                                        decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
+                                        billRow["quantity"] = quantity + qty;
+                                        billRow["total_price"] = ((quantity + qty) * specialprice).ToString("#.00");
+                                        billRow["full_tot_price"] = ((quantity + qty) * labelprice).ToString("#.00");
 
                                         for (int i = 0; i < dt.Rows.Count; i++)
                                         {
@@ -514,21 +514,21 @@ namespace SmartPOS.Forms
 
                                 if (gridDataDetails.Rows.Count > 0)
                                 {
-                                    DataRow[] dr2 = dt.Select("ID = '" + ID.ToString() + "'");
-                                    if (dr2.Length != 0)
+                                    DataRow[] billRows = dt.Select("ID = '" + ID.ToString() + "'");
+                                    if (billRows.Length != 0)
                                     {
-                                        if (dr2.Length == 1)
+                                        if (billRows.Length == 1)
                                         {
-                                            foreach (DataRow dr3 in dr2)
+                                            foreach (DataRow billRow in billRows)
                                             {
-                                                decimal quantity = Convert.ToDecimal(dr3["quantity"].ToString());
-                                                decimal labelprice = Convert.ToDecimal(dr3["labled_price"].ToString());
-                                                decimal specialprice = Convert.ToDecimal(dr3["special_price"].ToString());
-                                                decimal totalprice = Convert.ToDecimal(dr3["total_price"].ToString());
-                                                decimal fulltotprice = Convert.ToDecimal(dr3["full_tot_price"].ToString());
-                                                dr3["quantity"] = quantity + tquan;
-                                                dr3["total_price"] = ((quantity + tquan) * specialprice).ToString("#.00");
-                                                dr3["full_tot_price"] = ((quantity + tquan) * labelprice).ToString("#.00");
+                                                decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
+                                                decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
+                                                decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
+                                                decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
+                                                decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
+                                                billRow["quantity"] = quantity + tquan;
+                                                billRow["total_price"] = ((quantity + tquan) * specialprice).ToString("#.00");
+                                                billRow["full_tot_price"] = ((quantity + tquan) * labelprice).ToString("#.00");
                                                 if (checkbuy)
                                                 {
                                                     // The offer counts on the new total. Example: 4
@@ -556,18 +556,18 @@ namespace SmartPOS.Forms
                                                 txtCode.Focus();
                                             }
                                         }
-                                        else if (dr2.Length > 1)
+                                        else if (billRows.Length > 1)
                                         {
                                             // As in the scan path, index 1 is the free row; the
                                             // item row's quantity is kept and tquan added to it.
-                                            dr2 = RemoveRowAt(dr2, 1);
-                                            foreach (DataRow dr3 in dr2)
+                                            billRows = RemoveRowAt(billRows, 1);
+                                            foreach (DataRow billRow in billRows)
                                             {
-                                                decimal quantity = Convert.ToDecimal(dr3["quantity"].ToString());
-                                                decimal labelprice = Convert.ToDecimal(dr3["labled_price"].ToString());
-                                                decimal specialprice = Convert.ToDecimal(dr3["special_price"].ToString());
-                                                decimal totalprice = Convert.ToDecimal(dr3["total_price"].ToString());
-                                                decimal fulltotprice = Convert.ToDecimal(dr3["full_tot_price"].ToString());
+                                                decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
+                                                decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
+                                                decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
+                                                decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
+                                                decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
                                                 decimal tquan2 = quantity + tquan;
                                                 string tqsp2 = ((quantity + tquan) * specialprice).ToString("#.00");
                                                 string tqlp2 = ((quantity + tquan) * labelprice).ToString("#.00");
@@ -575,9 +575,9 @@ namespace SmartPOS.Forms
                                                 // Same rebuild as in the scan path: all rows for the
                                                 // ID go, then one item row and a fresh free row are
                                                 // appended.
-                                                DataRow[] dr5 = dt.Select("ID = '" + ID.ToString() + "'");
-                                                foreach (DataRow dr4 in dr5)
-                                                    dr4.Delete();
+                                                DataRow[] oldRows = dt.Select("ID = '" + ID.ToString() + "'");
+                                                foreach (DataRow oldRow in oldRows)
+                                                    oldRow.Delete();
                                                 dt.Rows.Add(ID, ItemName, LabPrice, SpecPrice, tquan2, tqsp2, tqlp2);
                                                 if (checkbuy)
                                                 {
@@ -806,32 +806,32 @@ namespace SmartPOS.Forms
                 bool checkbuy = false;
 
                 gridDataDetails.CurrentCell = gridDataDetails.Rows[rIndex].Cells[6];
-                DataRow[] row = dt.Select("ID = '" + id.ToString() + "'");
+                DataRow[] billRows = dt.Select("ID = '" + id.ToString() + "'");
 
                 // The buy/get offer is taken from the item master, not from the bill row.
                 DataRow[] dtItem = itemsTable.Select("ID = '" + id.ToString() + "'");
                 if (dtItem.Length != 0)
                 {
-                    foreach (DataRow rowq in dtItem)
+                    foreach (DataRow itemRow in dtItem)
                     {
-                        if (decimal.Parse(rowq["buy"].ToString()) > 0)
+                        if (decimal.Parse(itemRow["buy"].ToString()) > 0)
                         {
                             checkbuy = true;
-                            buy = decimal.Parse(rowq["buy"].ToString());
-                            get = decimal.Parse(rowq["get"].ToString());
+                            buy = decimal.Parse(itemRow["buy"].ToString());
+                            get = decimal.Parse(itemRow["get"].ToString());
                         }
                     }
                 }
                 // A single row means no free line exists yet; one is added when the edited
                 // quantity first reaches buy. With buy 2 get 1, a quantity of 5 adds a free row of
                 // 2.
-                if (row.Length == 1)
+                if (billRows.Length == 1)
                 {
-                    foreach (DataRow rowq in row)
+                    foreach (DataRow billRow in billRows)
                     {
-                        decimal specialprice = Convert.ToDecimal(rowq["special_price"].ToString());
-                        decimal totalprice = Convert.ToDecimal(rowq["total_price"].ToString());
-                        string name = rowq["item_name"].ToString();
+                        decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
+                        decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
+                        string name = billRow["item_name"].ToString();
                         if (checkbuy)
                         {
                             int divide = (int.Parse(qty.ToString())) / (int.Parse(buy.ToString()));
@@ -844,7 +844,7 @@ namespace SmartPOS.Forms
 
                         // Bill totals are rebuilt from price times quantity in GetFullTotalPrice,
                         // not from total_price.
-                        rowq["total_price"] = (qty * specialprice).ToString("#.00");
+                        billRow["total_price"] = (qty * specialprice).ToString("#.00");
                     }
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
@@ -852,17 +852,17 @@ namespace SmartPOS.Forms
                     }
 
                 }
-                if (row.Length > 1)
+                if (billRows.Length > 1)
                 {
-                    row = RemoveRowAt(row, 1);
-                    foreach (DataRow rowd in row)
+                    billRows = RemoveRowAt(billRows, 1);
+                    foreach (DataRow billRow in billRows)
                     {
-                        decimal quantity = Convert.ToDecimal(rowd["quantity"].ToString());
-                        decimal labelprice = Convert.ToDecimal(rowd["labled_price"].ToString());
-                        decimal specialprice = Convert.ToDecimal(rowd["special_price"].ToString());
-                        string name = rowd["item_name"].ToString();
-                        DataRow[] c = dt.Select("ID = '" + id.ToString() + "'");
-                        foreach (DataRow dr in c)
+                        decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
+                        decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
+                        decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
+                        string name = billRow["item_name"].ToString();
+                        DataRow[] oldRows = dt.Select("ID = '" + id.ToString() + "'");
+                        foreach (DataRow dr in oldRows)
                             dr.Delete();
                         dt.Rows.Add(id, name, labelprice, sp, quantity, newTP, newTTP);
                         if (checkbuy)
@@ -892,7 +892,7 @@ namespace SmartPOS.Forms
                 GetFullTotalPrice();
             }
         }
-        private void button2_Click_2(object sender, EventArgs e)
+        private void button2_Click(object sender, EventArgs e)
         {
             Payment();
         }

@@ -21,12 +21,12 @@ namespace SmartPOS.Forms
             // An empty URL is skipped. Otherwise, the address opens in the default handler.
             if (Program.softCompanyProfile.SoftwareCompanyURL != "") Process.Start(Program.softCompanyProfile.SoftwareCompanyURL);
         }
-        private void button2_Click_1(object sender, EventArgs e)
+        private void btnNewFrom_Click(object sender, EventArgs e)
         {
-            PaddySalesForm previousForm = new PaddySalesForm();
-            previousForm.Show();
+            PaddySalesForm newSalesForm = new PaddySalesForm();
+            newSalesForm.Show();
         }
-        private void button2_MouseEnter(object sender, EventArgs e)
+        private void btnNewFrom_MouseEnter(object sender, EventArgs e)
         {
             var button = sender as Button;
             if (button != null) { toolTip.SetToolTip(button, "Add New Sales From."); }

@@ -18,9 +18,9 @@ namespace SmartPOS.Forms
         {
             // Every row with this ID is removed. The count column is then renumbered from 1 so no
             // gaps remain.
-            DataRow[] dd = dt.Select("ID = '" + ItemID + "'");
-            foreach (DataRow ddd in dd)
-                dt.Rows.Remove(ddd);
+            DataRow[] rows = dt.Select("ID = '" + ItemID + "'");
+            foreach (DataRow row in rows)
+                dt.Rows.Remove(row);
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
@@ -96,7 +96,7 @@ namespace SmartPOS.Forms
                 GetFullTotalPrice();
             }
         }
-        private void checkCardPayFee_CheckedChanged_1(object sender, EventArgs e)
+        private void checkCardPayFee_CheckedChanged(object sender, EventArgs e)
         {
             if (checkCardPayFee.Checked == true)
             {
@@ -124,7 +124,7 @@ namespace SmartPOS.Forms
                 GetFullTotalPrice();
             }
         }
-        private void checkTax_CheckedChanged_1(object sender, EventArgs e)
+        private void checkTax_CheckedChanged(object sender, EventArgs e)
         {
             if (checkTax.Checked == true)
             {
@@ -189,25 +189,25 @@ namespace SmartPOS.Forms
                     int Itemid = int.Parse(txtItemName.SelectedValue.ToString());
                     if (Itemid > 0)
                     {
-                        DataRow[] dataRow2 = itemsTable.Select("ID = '" + Itemid + "'");
-                        if (dataRow2.Length > 0)
+                        DataRow[] itemRows = itemsTable.Select("ID = '" + Itemid + "'");
+                        if (itemRows.Length > 0)
                         {
-                            foreach (DataRow dd in dataRow2)
+                            foreach (DataRow itemRow in itemRows)
                             {
-                                txtCode.Text = dd["ID"].ToString();
-                                txtLabPrice.Text = dd["labled_price"].ToString();
+                                txtCode.Text = itemRow["ID"].ToString();
+                                txtLabPrice.Text = itemRow["labled_price"].ToString();
                                 // The unit price comes from the wholesale or special column
                                 // according to the mode at the moment of selection. Switching
                                 // modes later does not change prices already picked.
                                 if (IsWholesale)
-                                    txtSpecPrice.Text = dd["wholesale_price"].ToString();
+                                    txtSpecPrice.Text = itemRow["wholesale_price"].ToString();
                                 else
-                                    txtSpecPrice.Text = dd["special_price"].ToString();
+                                    txtSpecPrice.Text = itemRow["special_price"].ToString();
 
                                 txtTotPrice.Text = txtSpecPrice.Text;
-                                txtInStock.Text = dd["InStock"].ToString();
-                                txtReoder.Text = dd["ReOder"].ToString();
-                                txtBuyingCost.Text = dd["buying_cost"].ToString();
+                                txtInStock.Text = itemRow["InStock"].ToString();
+                                txtReoder.Text = itemRow["ReOder"].ToString();
+                                txtBuyingCost.Text = itemRow["buying_cost"].ToString();
 
                                 decimal InStock = decimal.Parse(txtInStock.Text.ToString());
                                 decimal ReOder = decimal.Parse(txtReoder.Text.ToString());
@@ -439,54 +439,54 @@ namespace SmartPOS.Forms
             string picpath = Directory.GetCurrentDirectory() + Program.companyProfile.CompanyImage;
             // Each lookup key must match a stored Value_Name exactly, including its spelling as
             // written here.
-            SetParameterAlign2(bill, "CompanyName1", BillSetting.Find(x => x.Value_Name == "Company Name"));
-            SetParameterAlign2(bill, "CompanyAddress1", BillSetting.Find(x => x.Value_Name == "Company Address"));
-            SetParameterAlign2(bill, "CompanyMobile1", BillSetting.Find(x => x.Value_Name == "Company MobileNo"));
-            SetParameterAlign2(bill, "InvoiceNumber1", BillSetting.Find(x => x.Value_Name == "Invoice No"));
-            SetParameterAlign2(bill, "TableName1", BillSetting.Find(x => x.Value_Name == "Table Name"));
-            SetParameterAlign2(bill, "Casher1", BillSetting.Find(x => x.Value_Name == "Casher"));
-            SetParameterAlign2(bill, "ParameterDate1", BillSetting.Find(x => x.Value_Name == "Date"));
-            SetParameterAlign2(bill, "ParameterTime1", BillSetting.Find(x => x.Value_Name == "Time"));
-            SetParameterAlign2(bill, "SubTotal1", BillSetting.Find(x => x.Value_Name == "Sub Total"));
-            SetParameterAlign2(bill, "CardPayFee1", BillSetting.Find(x => x.Value_Name == "Card Pay Fee"));
-            SetParameterAlign2(bill, "Tax1", BillSetting.Find(x => x.Value_Name == "Tax"));
-            SetParameterAlign2(bill, "NetTotal1", BillSetting.Find(x => x.Value_Name == "Net Total"));
-            SetParameterAlign2(bill, "Discount1", BillSetting.Find(x => x.Value_Name == "Discoun"));
-            SetParameterAlign2(bill, "Total1", BillSetting.Find(x => x.Value_Name == "Total"));
-            SetParameterAlign2(bill, "CashPay1", BillSetting.Find(x => x.Value_Name == "Pay Amount"));
-            SetParameterAlign2(bill, "Barcode1", BillSetting.Find(x => x.Value_Name == "BarCode"));
-            SetParameterAlign2(bill, "Message1", BillSetting.Find(x => x.Value_Name == "Message"));
-            SetParameterAlign2(bill, "SoftwareCompanyName1", BillSetting.Find(x => x.Value_Name == "Software Company Name"));
-            SetParameterAlign2(bill, "SoftwareCompanyNo1", BillSetting.Find(x => x.Value_Name == "Software Company Mobile"));
+            SetParameterAlign(bill, "CompanyName1", BillSetting.Find(x => x.Value_Name == "Company Name"));
+            SetParameterAlign(bill, "CompanyAddress1", BillSetting.Find(x => x.Value_Name == "Company Address"));
+            SetParameterAlign(bill, "CompanyMobile1", BillSetting.Find(x => x.Value_Name == "Company MobileNo"));
+            SetParameterAlign(bill, "InvoiceNumber1", BillSetting.Find(x => x.Value_Name == "Invoice No"));
+            SetParameterAlign(bill, "TableName1", BillSetting.Find(x => x.Value_Name == "Table Name"));
+            SetParameterAlign(bill, "Casher1", BillSetting.Find(x => x.Value_Name == "Casher"));
+            SetParameterAlign(bill, "ParameterDate1", BillSetting.Find(x => x.Value_Name == "Date"));
+            SetParameterAlign(bill, "ParameterTime1", BillSetting.Find(x => x.Value_Name == "Time"));
+            SetParameterAlign(bill, "SubTotal1", BillSetting.Find(x => x.Value_Name == "Sub Total"));
+            SetParameterAlign(bill, "CardPayFee1", BillSetting.Find(x => x.Value_Name == "Card Pay Fee"));
+            SetParameterAlign(bill, "Tax1", BillSetting.Find(x => x.Value_Name == "Tax"));
+            SetParameterAlign(bill, "NetTotal1", BillSetting.Find(x => x.Value_Name == "Net Total"));
+            SetParameterAlign(bill, "Discount1", BillSetting.Find(x => x.Value_Name == "Discoun"));
+            SetParameterAlign(bill, "Total1", BillSetting.Find(x => x.Value_Name == "Total"));
+            SetParameterAlign(bill, "CashPay1", BillSetting.Find(x => x.Value_Name == "Pay Amount"));
+            SetParameterAlign(bill, "Barcode1", BillSetting.Find(x => x.Value_Name == "BarCode"));
+            SetParameterAlign(bill, "Message1", BillSetting.Find(x => x.Value_Name == "Message"));
+            SetParameterAlign(bill, "SoftwareCompanyName1", BillSetting.Find(x => x.Value_Name == "Software Company Name"));
+            SetParameterAlign(bill, "SoftwareCompanyNo1", BillSetting.Find(x => x.Value_Name == "Software Company Mobile"));
             // Picture1 is aligned only when a company image is configured; the Image parameter
             // gets an empty string otherwise.
             if (Program.companyProfile.CompanyImage != "")
-                SetParameterAlign2(bill, "Picture1", BillSetting.Find(x => x.Value_Name == "Image"));
+                SetParameterAlign(bill, "Picture1", BillSetting.Find(x => x.Value_Name == "Image"));
 
             string billMessage = string.Empty;
             if (Program.companyProfile.IsEnglish)
             {
-                SetTextBoxAlign2(bill, "Price", "Lb: Price");
-                SetTextBoxAlign2(bill, "SpPrice", "Sp: Price");
-                SetTextBoxAlign2(bill, "Qnt", "Qnt");
-                SetTextBoxAlign2(bill, "Total", "Total");
-                SetTextBoxAlign2(bill, "ItemCount", "Item Count :");
+                SetTextBoxAlign(bill, "Price", "Lb: Price");
+                SetTextBoxAlign(bill, "SpPrice", "Sp: Price");
+                SetTextBoxAlign(bill, "Qnt", "Qnt");
+                SetTextBoxAlign(bill, "Total", "Total");
+                SetTextBoxAlign(bill, "ItemCount", "Item Count :");
                 if (IsDueAmount == true)
                 {
-                    SetTextBoxAlign2(bill, "Balance1", "Due Amount :");
+                    SetTextBoxAlign(bill, "Balance1", "Due Amount :");
                 }
                 billMessage = "Thank you Come Agin!";
             }
             else
             {
-                SetTextBoxAlign2(bill, "Price", "සදහන් මිල");
-                SetTextBoxAlign2(bill, "SpPrice", "අපේ මිල");
-                SetTextBoxAlign2(bill, "Qnt", "ගණන");
-                SetTextBoxAlign2(bill, "Total", "එකතුව");
-                SetTextBoxAlign2(bill, "ItemCount", "අයිතම සංඛ්\u200Dයාව :");
+                SetTextBoxAlign(bill, "Price", "සදහන් මිල");
+                SetTextBoxAlign(bill, "SpPrice", "අපේ මිල");
+                SetTextBoxAlign(bill, "Qnt", "ගණන");
+                SetTextBoxAlign(bill, "Total", "එකතුව");
+                SetTextBoxAlign(bill, "ItemCount", "අයිතම සංඛ්\u200Dයාව :");
                 if (IsDueAmount == true)
                 {
-                    SetTextBoxAlign2(bill, "Balance1", "ණය මුදල :");
+                    SetTextBoxAlign(bill, "Balance1", "ණය මුදල :");
                 }
                 billMessage = "ස්තුතීයි නැවත එන්න!";
             }
@@ -525,7 +525,7 @@ namespace SmartPOS.Forms
             reportViewerForBill.ReportSource = bill;
 
             string papersize = Program.printerInfo.POSpaperSize;
-            int y = 0;
+            int paperKind = 0;
             for (int i = 0; i <= pdl.PrinterSettings.PaperSizes.Count - 1; i++)
             {
                 if (pdl.PrinterSettings.PaperSizes[i].ToString() == papersize)
@@ -533,19 +533,19 @@ namespace SmartPOS.Forms
                     // The match compares the whole ToString() text of each driver paper size with
                     // the configured POSpaperSize, so the setting must hold that exact text. The
                     // raw kind number (RawKind, which Mono's PaperSize has too) is cast to the
-                    // Crystal paper size below; when no size matches, y stays 0.
-                    y = pdl.PrinterSettings.PaperSizes[i].RawKind;
+                    // Crystal paper size below; when no size matches, paperKind stays 0.
+                    paperKind = pdl.PrinterSettings.PaperSizes[i].RawKind;
                     break;
                 }
             }
             bill.PrintOptions.PrinterName = Program.printerInfo.POSprinterName;
-            bill.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)y;
+            bill.PrintOptions.PaperSize = (CrystalDecisions.Shared.PaperSize)paperKind;
 
             // One copy, collated, pages 1 to 100, then the report's print job is freed.
             bill.PrintToPrinter(1, true, 1, 100);
             bill.Dispose();
         }
-        private void SetTextBoxAlign2(SmartPOS.Forms.SparePartsShopForms.CardBill c, string TextName, string TextValue)
+        private void SetTextBoxAlign(SmartPOS.Forms.SparePartsShopForms.CardBill c, string TextName, string TextValue)
         {
             // Report text objects are named "lbl" plus the given name. The cast throws when that
             // object is not a text object.
