@@ -786,26 +786,24 @@ namespace SmartPOS.Forms
         {
             if (gridDataDetails.DataSource != null)
             {
-                // Cells are read by position: 1 as the ID, 3 as quantity, 4 as labelled price, 5
-                // as special price. Reordering the grid columns changes what these read.
                 int cIndex = gridDataDetails.CurrentCell.ColumnIndex;
                 int rIndex = gridDataDetails.CurrentCell.RowIndex;
-                decimal id = int.Parse(gridDataDetails.Rows[rIndex].Cells[1].Value.ToString());
-                decimal qty = decimal.Parse(gridDataDetails.Rows[rIndex].Cells[3].Value.ToString());
+                decimal id = int.Parse(gridDataDetails.Rows[rIndex].Cells["ID"].Value.ToString());
+                decimal qty = decimal.Parse(gridDataDetails.Rows[rIndex].Cells["quantity"].Value.ToString());
 
                 decimal sp = 0;
                 if(IsWholesale)
-                    sp = decimal.Parse(gridDataDetails.Rows[rIndex].Cells[5].Value.ToString());
+                    sp = decimal.Parse(gridDataDetails.Rows[rIndex].Cells["special_price"].Value.ToString());
                 else
-                    sp = decimal.Parse(gridDataDetails.Rows[rIndex].Cells[5].Value.ToString());
-                decimal lp = decimal.Parse(gridDataDetails.Rows[rIndex].Cells[4].Value.ToString());
+                    sp = decimal.Parse(gridDataDetails.Rows[rIndex].Cells["special_price"].Value.ToString());
+                decimal lp = decimal.Parse(gridDataDetails.Rows[rIndex].Cells["labled_price"].Value.ToString());
                 decimal newTP = sp * qty;
                 decimal newTTP = lp * qty;
 
                 decimal buy = 0, get = 0;
                 bool checkbuy = false;
 
-                gridDataDetails.CurrentCell = gridDataDetails.Rows[rIndex].Cells[6];
+                gridDataDetails.CurrentCell = gridDataDetails.Rows[rIndex].Cells["total_price"];
                 DataRow[] billRows = dt.Select("ID = '" + id.ToString() + "'");
 
                 // The buy/get offer is taken from the item master, not from the bill row.

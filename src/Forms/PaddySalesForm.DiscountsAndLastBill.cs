@@ -305,15 +305,15 @@ namespace SmartPOS.Forms
             int r = gridDataDetails.CurrentCell.ColumnIndex;
             string product_id = gridDataDetails.Rows[i].Cells["ID"].Value.ToString();
 
-            // Column 4 is the labelled price and column 5 is the special or wholesale price; edits
-            // to earlier columns only return focus to the code box.
-            if (r >= 4)
+            // The special price column holds the wholesale price in wholesale mode; edits to
+            // columns before the labelled price only return focus to the code box.
+            if (r >= labled_price.Index)
             {
                 // Permission 22 is checked again when the edit ends, not only when the cell is
                 // entered.
                 if (ComFuntion.CheckPermission(Program.userDetails.JobRole, 22))
                 {
-                    if (r == 5)//SP
+                    if (r == special_price.Index)
                     {
                         if (IsWholesale)
                         {
@@ -333,7 +333,7 @@ namespace SmartPOS.Forms
                             }
                         }
                     }
-                    if (r == 4)//LP
+                    if (r == labled_price.Index)
                     {
                         if (Program.systemSettingInfo.UpdatetheLableprice)
                         {
@@ -373,7 +373,7 @@ namespace SmartPOS.Forms
             // A negative row index is the header row, which is skipped.
             if (e.RowIndex >= 0)
             {
-                if (e.ColumnIndex == 4 || e.ColumnIndex == 5)
+                if (e.ColumnIndex == labled_price.Index || e.ColumnIndex == special_price.Index)
                 {
                     if (ComFuntion.CheckPermission(Program.userDetails.JobRole, 22))
                     {

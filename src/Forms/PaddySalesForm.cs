@@ -619,16 +619,15 @@ namespace SmartPOS.Forms
         }
 
         /// <summary>
-        /// F5, F6 and F7 open the quantity, special-price and total-price cells for editing. They
-        /// act on the current row, or on the last row when no row is selected. Columns are found by
-        /// position, so reordering grid columns changes which cell opens.
+        /// F5, F6 and F7 open the quantity, labelled-price and special-price cells for editing. They
+        /// act on the current row, or on the last row when no row is selected.
         /// </summary>
         private void GridShortCutKey(object sender, KeyEventArgs e)
         {
 
             if (e.KeyCode == Keys.F5)
             {
-                int columnIndex = 3;  //qnty
+                int columnIndex = quantity.Index;
                 int CIndex = gridDataDetails.CurrentCell?.RowIndex ?? -1;
                 if (gridDataDetails.SelectedRows.Count == 0)
                     CIndex = gridDataDetails.Rows.Count - 1;
@@ -644,7 +643,7 @@ namespace SmartPOS.Forms
 
             if (e.KeyCode == Keys.F6)
             {
-                int columnIndex = 4;  //special price
+                int columnIndex = labled_price.Index;
                 int CIndex = gridDataDetails.CurrentCell?.RowIndex ?? -1;
                 if (gridDataDetails.SelectedRows.Count == 0)
                     CIndex = gridDataDetails.Rows.Count - 1;
@@ -657,7 +656,7 @@ namespace SmartPOS.Forms
 
             if (e.KeyCode == Keys.F7)
             {
-                int columnIndex = 5;  //total price
+                int columnIndex = special_price.Index;
                 int CIndex = gridDataDetails.CurrentCell?.RowIndex ?? -1;
                 if (gridDataDetails.SelectedRows.Count == 0)
                     CIndex = gridDataDetails.Rows.Count - 1;
