@@ -140,7 +140,7 @@ namespace SmartPOS.Forms
                 new CrystalDecisions.Windows.Forms.CrystalReportViewer();
             BillPrintingControler billPrintingControler = new BillPrintingControler();
 
-            List<BillMargingInfo> billMarginInf = new List<BillMargingInfo>();
+            List<BillMargingInfo> billMarginInf;
             // The layout set is chosen by language, so the English and Sinhala bills each keep
             // their own positions, fonts and alignment.
             if (Program.companyProfile.IsEnglish)

@@ -28,10 +28,9 @@ namespace SmartPOS.Forms
             ComFuntion = new CommonFuntion();
             if (txtCode.Text != "")
             {
-                string code = txtCode.Text.ToString();
+                string code = txtCode.Text;
 
-                DataRow[] dRow = null;
-                dRow = itemsTable.Select("barcode = '" + code + "'");
+                DataRow[] dRow = itemsTable.Select("barcode = '" + code + "'");
                 if (dRow.Length < 0)
                 {
 
@@ -144,8 +143,6 @@ namespace SmartPOS.Forms
                                                 decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
                                                 decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
                                                 decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
-                                                decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
-                                                decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
                                                 if (checkbuy)
                                                 {
                                                     decimal totalqty = quantity + 1;
@@ -199,8 +196,6 @@ namespace SmartPOS.Forms
                                                 decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
                                                 decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
                                                 decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
-                                                decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
-                                                decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
 
                                                 decimal tquan = quantity + 1;
                                                 string tqsp = ((quantity + 1) * specialprice).ToString("#.00");
@@ -347,8 +342,6 @@ namespace SmartPOS.Forms
                                         decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
                                         decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
                                         decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
-                                        decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
-                                        decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
                                         billRow["quantity"] = quantity + qty;
                                         billRow["total_price"] = ((quantity + qty) * specialprice).ToString("#.00");
                                         billRow["full_tot_price"] = ((quantity + qty) * labelprice).ToString("#.00");
@@ -416,7 +409,7 @@ namespace SmartPOS.Forms
             {
                 if (ComFuntion.IsValidDecimalNo(txtQnt.Text) && txtQnt.Text != ".")
                 {
-                    decimal qnt = decimal.Parse(txtQnt.Text.ToString());
+                    decimal qnt = decimal.Parse(txtQnt.Text);
                     // For the preview, zero is priced as one unit, and "." alone is rejected
                     // before parsing. Example: 2.5 at 120 shows 300.00.
                     if (qnt == 0)
@@ -428,11 +421,11 @@ namespace SmartPOS.Forms
                     // are priced.
                     if (txtSpecPrice.Text != "")
                     {
-                        price = decimal.Parse(txtSpecPrice.Text.ToString());
+                        price = decimal.Parse(txtSpecPrice.Text);
                     }
                     else
                     {
-                        price = decimal.Parse(txtLabPrice.Text.ToString());
+                        price = decimal.Parse(txtLabPrice.Text);
                     }
                     decimal tot = qnt * price;
                     txtTotPrice.Text = tot.ToString("#.00");
@@ -446,7 +439,7 @@ namespace SmartPOS.Forms
             }
             else
             {
-                if (txtSpecPrice.Text.ToString() != "")
+                if (txtSpecPrice.Text != "")
                 {
                     txtTotPrice.Text = txtSpecPrice.Text;
                 }
@@ -469,7 +462,7 @@ namespace SmartPOS.Forms
             {
                 if (txtQnt.Text != "" || txtQnt.Text != null)
                 {
-                    if (ComFuntion.IsValidDecimalNo(txtQnt.Text.Trim().ToString()))
+                    if (ComFuntion.IsValidDecimalNo(txtQnt.Text.Trim()))
                     {
                         string code = txtCode.Text.Trim();
                         // PartNo is tried first, then ID, because the wholesale scan path writes
@@ -508,7 +501,7 @@ namespace SmartPOS.Forms
                                 }
                                 // The typed quantity may be fractional, except for items with a
                                 // buy/get offer, where int.Parse below needs a whole number.
-                                decimal tquan = Convert.ToDecimal(txtQnt.Text.ToString());
+                                decimal tquan = Convert.ToDecimal(txtQnt.Text);
                                 decimal tqsp = SpecPrice * tquan;
                                 decimal tqlp = LabPrice * tquan;
 
@@ -524,8 +517,6 @@ namespace SmartPOS.Forms
                                                 decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
                                                 decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
                                                 decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
-                                                decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
-                                                decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
                                                 billRow["quantity"] = quantity + tquan;
                                                 billRow["total_price"] = ((quantity + tquan) * specialprice).ToString("#.00");
                                                 billRow["full_tot_price"] = ((quantity + tquan) * labelprice).ToString("#.00");
@@ -566,8 +557,6 @@ namespace SmartPOS.Forms
                                                 decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
                                                 decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
                                                 decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
-                                                decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
-                                                decimal fulltotprice = Convert.ToDecimal(billRow["full_tot_price"].ToString());
                                                 decimal tquan2 = quantity + tquan;
                                                 string tqsp2 = ((quantity + tquan) * specialprice).ToString("#.00");
                                                 string tqlp2 = ((quantity + tquan) * labelprice).ToString("#.00");
@@ -718,14 +707,14 @@ namespace SmartPOS.Forms
                 // Amounts are read back from the formatted text, so stored values are rounded to
                 // two places as shown. "#.00" writes zero as ".00" and 0.5 as ".50", which
                 // decimal.Parse accepts.
-                SubTotalAmount = decimal.Parse(lblSubTot.Text.ToString());
+                SubTotalAmount = decimal.Parse(lblSubTot.Text);
                 decimal discount = TotLP - TotSP;
                 txtDiscount.Text = discount.ToString("#.00");
-                DiscountAmount = decimal.Parse(txtDiscount.Text.ToString());
+                DiscountAmount = decimal.Parse(txtDiscount.Text);
                 // lblCardPayFee and lblTAX must hold decimal text, since they are parsed on every
                 // recalculation.
-                decimal CardPayFee = decimal.Parse(lblCardPayFee.Text.ToString());
-                decimal tax = decimal.Parse(lblTAX.Text.ToString());
+                decimal CardPayFee = decimal.Parse(lblCardPayFee.Text);
+                decimal tax = decimal.Parse(lblTAX.Text);
                 NetTotalAmount = SubTotalAmount + CardPayFee + tax;
                 lblNetTot.Text = NetTotalAmount.ToString("#.00");
                 TotalAmount = NetTotalAmount - discount;
@@ -773,7 +762,7 @@ namespace SmartPOS.Forms
                 {
                     if (MessageBox.Show("Do You Want to Delete Data?", "", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
-                        DeleteItemFromDt(int.Parse(cId.ToString()));
+                        DeleteItemFromDt(int.Parse(cId));
                     }
                 }
             }
@@ -786,7 +775,6 @@ namespace SmartPOS.Forms
         {
             if (gridDataDetails.DataSource != null)
             {
-                int cIndex = gridDataDetails.CurrentCell.ColumnIndex;
                 int rIndex = gridDataDetails.CurrentCell.RowIndex;
                 decimal id = int.Parse(gridDataDetails.Rows[rIndex].Cells["ID"].Value.ToString());
                 decimal qty = decimal.Parse(gridDataDetails.Rows[rIndex].Cells["quantity"].Value.ToString());
@@ -828,7 +816,6 @@ namespace SmartPOS.Forms
                     foreach (DataRow billRow in billRows)
                     {
                         decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
-                        decimal totalprice = Convert.ToDecimal(billRow["total_price"].ToString());
                         string name = billRow["item_name"].ToString();
                         if (checkbuy)
                         {
@@ -857,7 +844,6 @@ namespace SmartPOS.Forms
                     {
                         decimal quantity = Convert.ToDecimal(billRow["quantity"].ToString());
                         decimal labelprice = Convert.ToDecimal(billRow["labled_price"].ToString());
-                        decimal specialprice = Convert.ToDecimal(billRow["special_price"].ToString());
                         string name = billRow["item_name"].ToString();
                         DataRow[] oldRows = dt.Select("ID = '" + id.ToString() + "'");
                         foreach (DataRow dr in oldRows)
@@ -885,7 +871,6 @@ namespace SmartPOS.Forms
                     }
 
                 }
-                dt = new DataTable();
                 dt = (DataTable)gridDataDetails.DataSource;
                 GetFullTotalPrice();
             }
@@ -950,7 +935,7 @@ namespace SmartPOS.Forms
                     string cId = gridDataDetails.Rows[e.RowIndex].Cells["ID"].Value.ToString();
                     if (MessageBox.Show("Do You Want to Delete Data?", "", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
-                        DeleteItemFromDt(int.Parse(cId.ToString()));
+                        DeleteItemFromDt(int.Parse(cId));
                     }
                 }
             }

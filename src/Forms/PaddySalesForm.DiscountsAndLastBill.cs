@@ -47,11 +47,11 @@ namespace SmartPOS.Forms
             {
                 if (ComFuntion.IsValidDecimalNo(txtDiscount.Text))
                 {
-                    decimal Discpuntvalue = decimal.Parse(txtDiscount.Text.ToString());
-                    DiscountAmount = decimal.Parse(txtDiscount.Text.ToString());
+                    decimal Discpuntvalue = decimal.Parse(txtDiscount.Text);
+                    DiscountAmount = decimal.Parse(txtDiscount.Text);
 
-                    decimal CardPayFee = decimal.Parse(lblCardPayFee.Text.ToString());
-                    decimal Tax = decimal.Parse(lblTAX.Text.ToString());
+                    decimal CardPayFee = decimal.Parse(lblCardPayFee.Text);
+                    decimal Tax = decimal.Parse(lblTAX.Text);
 
                     // Net total is rebuilt from the subtotal plus the fee and tax shown in their
                     // labels, so those labels must hold parsable decimals. Example: subtotal 1000,
@@ -78,7 +78,7 @@ namespace SmartPOS.Forms
             {
                 if (ComFuntion.IsValidDecimalNo(txtDiscountPer.Text))
                 {
-                    decimal Percentvalue = decimal.Parse(txtDiscountPer.Text.ToString());
+                    decimal Percentvalue = decimal.Parse(txtDiscountPer.Text);
 
                     // The percentage applies to NetTotalAmount, e.g. 10% of 1070 is 107.00.
                     // Writing the result into txtDiscount raises its TextChanged handler, which
@@ -209,8 +209,8 @@ namespace SmartPOS.Forms
                                 txtReoder.Text = itemRow["ReOder"].ToString();
                                 txtBuyingCost.Text = itemRow["buying_cost"].ToString();
 
-                                decimal InStock = decimal.Parse(txtInStock.Text.ToString());
-                                decimal ReOder = decimal.Parse(txtReoder.Text.ToString());
+                                decimal InStock = decimal.Parse(txtInStock.Text);
+                                decimal ReOder = decimal.Parse(txtReoder.Text);
                                 // Stock above the reorder level shows green, equal shows yellow,
                                 // and below shows red.
                                 if (InStock > ReOder)
@@ -394,10 +394,8 @@ namespace SmartPOS.Forms
         private void btnLastBill_Click(object sender, EventArgs e)
         {
             int InvID = saleCont.GetLastBillID();
-            InvoiceBillDetails lastInvoiceDetails = new InvoiceBillDetails();
-            lastInvoiceDetails = saleCont.GetLastBillDetails(InvID);
-            DataTable table = new DataTable();
-            table = saleCont.GetSuppermarketBill(InvID);
+            InvoiceBillDetails lastInvoiceDetails = saleCont.GetLastBillDetails(InvID);
+            DataTable table = saleCont.GetSuppermarketBill(InvID);
             // Only "Cash" and "Card" bills are reprinted; any other pay method does nothing.
             if (lastInvoiceDetails.payMethod == "Cash")
             {
@@ -412,7 +410,7 @@ namespace SmartPOS.Forms
         {
             CrystalDecisions.Windows.Forms.CrystalReportViewer reportViewerForBill = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
             SettingsForms.PrintigSetting.BillPrintingControler PrintSettingOper = new BillPrintingControler();
-            List<BillMargingInfo> BillSetting = new List<BillMargingInfo>();
+            List<BillMargingInfo> BillSetting;
             if (Program.companyProfile.IsEnglish)
             {
                 BillSetting = PrintSettingOper.LoadBillSetingDataForSelectedObject("Supper_Market_Card_Bill_English");

@@ -223,7 +223,6 @@ namespace SmartPOS.Forms
         private void GetAllCustomer()
         {
             CustomerForms.CustomerControler cust = new CustomerForms.CustomerControler();
-            CustomerTB = new DataTable();
             CustomerTB = cust.SelectAllCustomersInfo();
         }
 
@@ -454,7 +453,6 @@ namespace SmartPOS.Forms
         {
             invoiceDetails.InvoiceNumber = string.Empty;
 
-            invoiceInfo = new InvoiceInfo();
             // A new SalesControler replaces the shared one each time a number is built.
             saleCont = new SalesControler();
             invoiceInfo = saleCont.GetInvoiceInfo();
@@ -495,7 +493,7 @@ namespace SmartPOS.Forms
             invoiceDetails.InvoiceNumber = code + year[2].ToString() + year[3].ToString() + Month + Date + number;
 
             //Update IN voice Number
-            bool UpdateInNumber = saleCont.UpdateNextInvoiceNumber(invoiceInfo.InvNumber, invoiceInfo.InvCode, false);
+            saleCont.UpdateNextInvoiceNumber(invoiceInfo.InvNumber, invoiceInfo.InvCode, false);
             return invoiceDetails.InvoiceNumber;
         }
         private void GetAllitems()
@@ -516,7 +514,7 @@ namespace SmartPOS.Forms
         /// </summary>
         private void BtnClose_Click(object sender, EventArgs e)
         {
-            bool Update = saleCont.UpdateNextInvoiceNumber(invoiceInfo.InvNumber, invoiceInfo.InvCode, true);
+            saleCont.UpdateNextInvoiceNumber(invoiceInfo.InvNumber, invoiceInfo.InvCode, true);
 
             if (Program.systemSettingInfo.CustomerDisplay)
                 Program.ShowLabelAndData(0, "0.00");
@@ -535,9 +533,7 @@ namespace SmartPOS.Forms
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            DateTime CurTime = DateTime.Now;
-
-            this.lblTime.Text = CurTime.ToLongTimeString();
+            this.lblTime.Text = DateTime.Now.ToLongTimeString();
 
             this.lblDate.Text = DateTime.Now.ToLongDateString();
         }
