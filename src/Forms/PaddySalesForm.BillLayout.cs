@@ -136,7 +136,7 @@ namespace SmartPOS.Forms
 
         private void ReprintCashBill(InvoiceBillDetails lastInvoiceDetails, DataTable table)
         {
-            CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1 =
+            CrystalDecisions.Windows.Forms.CrystalReportViewer reportViewerForBill =
                 new CrystalDecisions.Windows.Forms.CrystalReportViewer();
             BillPrintingControler billPrintingControler = new BillPrintingControler();
 
@@ -157,17 +157,17 @@ namespace SmartPOS.Forms
             
             CashBill bill = new CashBill();
             saleCont = new SalesControler();
-            bool cashInv;
+            bool IsDueAmount;
 
-            // cashInv is true only when the payment is below the total. For example, a total of
-            // 1500 with 1000 paid gives true, and the balance label reads as a due amount. Equal
-            // or higher payment gives false and keeps the configured label.
+            // IsDueAmount is true only when the payment is below the total. For example, a total
+            // of 1500 with 1000 paid gives true, and the balance label reads as a due amount.
+            // Equal or higher payment gives false and keeps the configured label.
             if (lastInvoiceDetails.PayAmount >= lastInvoiceDetails.TotalAmount)
-                cashInv = false;
+                IsDueAmount = false;
             else
-                cashInv = true;
+                IsDueAmount = true;
 
-            PrintDialog pDialog1 = new PrintDialog();
+            PrintDialog printDialog = new PrintDialog();
 
             bill.SetDataSource(table);
             // GetCurrentDirectory has no trailing separator, so CompanyImage must start with one.
@@ -242,7 +242,7 @@ namespace SmartPOS.Forms
                 SetTextBoxAlign(bill, "Total", "Total");
                 SetTextBoxAlign(bill, "ItemCount", "Item Count :");
 
-                if (cashInv)
+                if (IsDueAmount)
                 {
                     // This runs after SetParameterAlign has put Lable_Name on "lblBalance1", so
                     // for an underpaid bill this text replaces the configured label.
@@ -258,7 +258,7 @@ namespace SmartPOS.Forms
                 SetTextBoxAlign(bill, "Total", "එකතුව");
                 SetTextBoxAlign(bill, "ItemCount", "අයිතම සංඛ්\u200Dයාව :");
 
-                if (cashInv)
+                if (IsDueAmount)
                 {
                     SetTextBoxAlign(bill, "Balance1", "ණය මුදල :");
                 }
@@ -301,21 +301,21 @@ namespace SmartPOS.Forms
             else
                 bill.SetParameterValue("Image", "");
 
-            crystalReportViewer1.ReportSource = bill;
+            reportViewerForBill.ReportSource = bill;
 
             string prmPaperName = Program.printerInfo.POSpaperSize;
             // This stays 0 when no listed paper size matches POSpaperSize. The cast at the
             // PrintOptions step then passes 0.
             int paperKind = 0;
-            for (int i1 = 0; i1 <= pDialog1.PrinterSettings.PaperSizes.Count - 1; ++i1)
+            for (int i = 0; i <= printDialog.PrinterSettings.PaperSizes.Count - 1; ++i)
             {
-                if (pDialog1.PrinterSettings.PaperSizes[i1].ToString() == prmPaperName)
+                if (printDialog.PrinterSettings.PaperSizes[i].ToString() == prmPaperName)
                 {
                     // The paper's numeric kind (RawKind, which Mono's PaperSize has too) of the
                     // matching System.Drawing.Printing.PaperSize entry is later cast to the
                     // Crystal PaperSize enum. Matching is by the exact ToString() text against
                     // POSpaperSize.
-                    paperKind = pDialog1.PrinterSettings.PaperSizes[i1].RawKind;
+                    paperKind = printDialog.PrinterSettings.PaperSizes[i].RawKind;
                     // Only the first entry with a matching name is used.
                     break;
                 }

@@ -276,15 +276,15 @@ namespace SmartPOS.Forms
                         // blank entry with ID 0. Each item shows its labelled price so items with
                         // the same name can be told apart. SelectedIndex 1 preselects the first
                         // real match.
-                        DataTable Stock = new DataTable();
-                        Stock.Columns.Add("ID", typeof(int));
-                        Stock.Columns.Add("item_name", typeof(string));
-                        Stock.Rows.Add(0, " ");
+                        DataTable matchedItemsTable = new DataTable();
+                        matchedItemsTable.Columns.Add("ID", typeof(int));
+                        matchedItemsTable.Columns.Add("item_name", typeof(string));
+                        matchedItemsTable.Rows.Add(0, " ");
                         foreach (DataRow dr in dRow)
                         {
-                            Stock.Rows.Add(int.Parse(dr["ID"].ToString()), dr["item_name"].ToString() + " - " + dr["labled_price"].ToString());
+                            matchedItemsTable.Rows.Add(int.Parse(dr["ID"].ToString()), dr["item_name"].ToString() + " - " + dr["labled_price"].ToString());
                         }
-                        txtItemName.DataSource = Stock;
+                        txtItemName.DataSource = matchedItemsTable;
                         txtItemName.DisplayMember = "item_name";
                         txtItemName.ValueMember = "ID";
                         txtItemName.SelectedIndex = 1;

@@ -314,23 +314,23 @@ namespace SmartPOS.Forms
         /// </summary>
         private void ComboItemName()
         {
-            DataTable CDtemsTable = new DataTable();
+            DataTable comboItemsTable = new DataTable();
 
-            CDtemsTable.Columns.Add("ID", typeof(int));
-            CDtemsTable.Columns.Add("item_name", typeof(string));
+            comboItemsTable.Columns.Add("ID", typeof(int));
+            comboItemsTable.Columns.Add("item_name", typeof(string));
 
-            CDtemsTable.Rows.Add(0, " ");
+            comboItemsTable.Rows.Add(0, " ");
 
             if (itemsTable.Rows.Count >= 0)
             {
                 foreach (DataRow row in itemsTable.Rows)
                 {
-                    CDtemsTable.Rows.Add((Convert.ToInt32(row["ID"])), ((row["item_name"]).ToString()) + " - " + ((row["labled_price"]).ToString()));
+                    comboItemsTable.Rows.Add((Convert.ToInt32(row["ID"])), ((row["item_name"]).ToString()) + " - " + ((row["labled_price"]).ToString()));
                 }
 
             }
 
-            txtItemName.DataSource = CDtemsTable;
+            txtItemName.DataSource = comboItemsTable;
             txtItemName.DisplayMember = "item_name";
             txtItemName.ValueMember = "ID";
 
