@@ -32,8 +32,8 @@ namespace SmartPOS.Forms.PatientsForms
             // rather than a parameter, so its text must be in a format the cDate column accepts.
             string dateQuery = fuc.convertDateTime(DateTime.Now);
 
-            string INSERT_Query = Program.ConnectionString.ToString();
-            MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(INSERT_Query);
+            string ConnectionString = Program.ConnectionString.ToString();
+            MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(ConnectionString);
             string query = String.Empty;
             try
             {
@@ -88,8 +88,8 @@ namespace SmartPOS.Forms.PatientsForms
         internal bool DeletePatient(string id)
         {
             bool Check = false;
-            string INSERT_Query = Program.ConnectionString.ToString();
-            MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(INSERT_Query);
+            string ConnectionString = Program.ConnectionString.ToString();
+            MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(ConnectionString);
             string query = String.Empty;
             try
             {
@@ -154,8 +154,8 @@ namespace SmartPOS.Forms.PatientsForms
         internal bool UpdatePatient(PatientsDetailsInfo CusInfo)
         {
             bool Check = false;
-            string INSERT_Query = Program.ConnectionString.ToString();
-            MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(INSERT_Query);
+            string ConnectionString = Program.ConnectionString.ToString();
+            MySql.Data.MySqlClient.MySqlConnection con = new MySql.Data.MySqlClient.MySqlConnection(ConnectionString);
             string query = String.Empty;
             try
             {
