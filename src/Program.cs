@@ -26,12 +26,12 @@ namespace SmartPOS
         public static SystemDevices systemDevices = new SystemDevices();
         public static bool IsEng;
 
-        // Colour names for Color.FromName: head panel, main panel, side panel, head text, text.
-        public static string col = "SteelBlue";
-        public static string col2 = "WhiteSmoke";
-        public static string col3 = "LightSteelBlue";
-        public static string hText = "White";
-        public static string Text = "Black";
+        // Colour names for Color.FromName.
+        public static string headPanelColour = "SteelBlue";
+        public static string mainPanelColour = "WhiteSmoke";
+        public static string sidePanelColour = "LightSteelBlue";
+        public static string headTextColour = "White";
+        public static string textColour = "Black";
 
         /// <summary>
         /// MySql.Data 6.9.12 reads SHOW WARNINGS after every statement that leaves a note or a

@@ -10,20 +10,20 @@ namespace SmartPOS.Controler
     {
         public void setGridDetails(DataGridView grid)
         {
-            grid.BackgroundColor = Color.FromName(Program.col2);
+            grid.BackgroundColor = Color.FromName(Program.mainPanelColour);
             grid.EnableHeadersVisualStyles = false;
-            grid.ColumnHeadersDefaultCellStyle.BackColor = Color.FromName(Program.col);
-            grid.ColumnHeadersDefaultCellStyle.ForeColor = Color.FromName(Program.hText);
-            grid.DefaultCellStyle.ForeColor = Color.FromName(Program.Text);
-            grid.DefaultCellStyle.SelectionBackColor = Color.FromName(Program.col3);
-            grid.DefaultCellStyle.SelectionForeColor = Color.FromName(Program.Text);
+            grid.ColumnHeadersDefaultCellStyle.BackColor = Color.FromName(Program.headPanelColour);
+            grid.ColumnHeadersDefaultCellStyle.ForeColor = Color.FromName(Program.headTextColour);
+            grid.DefaultCellStyle.ForeColor = Color.FromName(Program.textColour);
+            grid.DefaultCellStyle.SelectionBackColor = Color.FromName(Program.sidePanelColour);
+            grid.DefaultCellStyle.SelectionForeColor = Color.FromName(Program.textColour);
         }
 
         public void FormNormalButtonMain(Button button)
         {
             button.FlatStyle = FlatStyle.Flat;
-            button.BackColor = Color.FromName(Program.col);
-            button.ForeColor = Color.FromName(Program.hText);
+            button.BackColor = Color.FromName(Program.headPanelColour);
+            button.ForeColor = Color.FromName(Program.headTextColour);
         }
     }
 }

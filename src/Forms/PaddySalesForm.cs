@@ -242,47 +242,47 @@ namespace SmartPOS.Forms
         }
         private void SetColors()
         {
-            tableLayoutPanel20.BackColor = Color.FromName(Program.col); ;        //Back color for head panel
-            tableLayoutPanel1.BackColor = Color.FromName(Program.col); ;         //Back Color for top Panel 
-            MainPanel.BackColor = Color.FromName(Program.col2);             //Back color for Main Panel
-            tableLayoutPanel3.BackColor = Color.FromName(Program.col2);          //Back color for Customer Panel
-            sidePanel.BackColor = Color.FromName(Program.col3);             //Back color for Side bar Panel
+            tableLayoutPanel20.BackColor = Color.FromName(Program.headPanelColour);        //Back color for head panel
+            tableLayoutPanel1.BackColor = Color.FromName(Program.headPanelColour);         //Back Color for top Panel 
+            MainPanel.BackColor = Color.FromName(Program.mainPanelColour);             //Back color for Main Panel
+            tableLayoutPanel3.BackColor = Color.FromName(Program.mainPanelColour);          //Back color for Customer Panel
+            sidePanel.BackColor = Color.FromName(Program.sidePanelColour);             //Back color for Side bar Panel
 
             //Head Lables Color Settings
-            lbl_shopName.ForeColor = Color.FromName(Program.hText);
-            lblInvoiceNo.ForeColor = Color.FromName(Program.hText);
-            lblInvoice.ForeColor = Color.FromName(Program.hText);
-            lblUser.ForeColor = Color.FromName(Program.hText);
-            lblUserL.ForeColor = Color.FromName(Program.hText);
+            lbl_shopName.ForeColor = Color.FromName(Program.headTextColour);
+            lblInvoiceNo.ForeColor = Color.FromName(Program.headTextColour);
+            lblInvoice.ForeColor = Color.FromName(Program.headTextColour);
+            lblUser.ForeColor = Color.FromName(Program.headTextColour);
+            lblUserL.ForeColor = Color.FromName(Program.headTextColour);
 
-            lblLocation.ForeColor = Color.FromName(Program.hText);
-            lblLocatioL.ForeColor = Color.FromName(Program.hText);
-            lblTime.ForeColor = Color.FromName(Program.hText);
-            lblDate.ForeColor = Color.FromName(Program.hText);
+            lblLocation.ForeColor = Color.FromName(Program.headTextColour);
+            lblLocatioL.ForeColor = Color.FromName(Program.headTextColour);
+            lblTime.ForeColor = Color.FromName(Program.headTextColour);
+            lblDate.ForeColor = Color.FromName(Program.headTextColour);
 
-            lblItemCode.ForeColor = Color.FromName(Program.Text);
+            lblItemCode.ForeColor = Color.FromName(Program.textColour);
 
             //colour
-            lblItemName.ForeColor = Color.FromName(Program.Text);
-            lblQuantity.ForeColor = Color.FromName(Program.Text);
-            lblLabledPrice.ForeColor = Color.FromName(Program.Text);
-            lblSpecialPrice.ForeColor = Color.FromName(Program.Text);
-            lblTotal.ForeColor = Color.FromName(Program.Text);
-            lblInStock.ForeColor = Color.FromName(Program.Text);
-            lblReOder.ForeColor = Color.FromName(Program.Text);
-            lblrackNo.ForeColor = Color.FromName(Program.Text);
-            chkWholesale.ForeColor = Color.FromName(Program.hText);
+            lblItemName.ForeColor = Color.FromName(Program.textColour);
+            lblQuantity.ForeColor = Color.FromName(Program.textColour);
+            lblLabledPrice.ForeColor = Color.FromName(Program.textColour);
+            lblSpecialPrice.ForeColor = Color.FromName(Program.textColour);
+            lblTotal.ForeColor = Color.FromName(Program.textColour);
+            lblInStock.ForeColor = Color.FromName(Program.textColour);
+            lblReOder.ForeColor = Color.FromName(Program.textColour);
+            lblrackNo.ForeColor = Color.FromName(Program.textColour);
+            chkWholesale.ForeColor = Color.FromName(Program.headTextColour);
 
 
             //Side Panel
-            checkCardPayFee.ForeColor = Color.FromName(Program.Text);
-            checkTax.ForeColor = Color.FromName(Program.Text);
-            lblBuyingCost.ForeColor = Color.FromName(Program.Text);
+            checkCardPayFee.ForeColor = Color.FromName(Program.textColour);
+            checkTax.ForeColor = Color.FromName(Program.textColour);
+            lblBuyingCost.ForeColor = Color.FromName(Program.textColour);
 
             //Customer Panel 
-            lblCustomerName.ForeColor = Color.FromName(Program.Text);
-            lblPoints.ForeColor = Color.FromName(Program.Text);
-            lblDueAmount.ForeColor = Color.FromName(Program.Text);
+            lblCustomerName.ForeColor = Color.FromName(Program.textColour);
+            lblPoints.ForeColor = Color.FromName(Program.textColour);
+            lblDueAmount.ForeColor = Color.FromName(Program.textColour);
 
 
             GridColourClass Grid = new GridColourClass();
