@@ -16,124 +16,6 @@ namespace SmartPOS.Forms
 {
     public partial class PaddySalesForm : Form
     {
-        /// <summary>
-        /// Applies one saved layout row to a CardBill object in the same way the CashBill overload
-        /// does. It follows the same naming rule: field paraName plus caption "lbl" +
-        /// paraName.
-        /// </summary>
-        private void SetParameterAlign(CardBill c, string paraName, BillMargingInfo billMarginInfo)
-        {
-            if (paraName == "Picture1")
-            {
-                CrystalDecisions.CrystalReports.Engine.ReportObject reportObject =
-                    c.ReportDefinition.ReportObjects[paraName];
-                PictureObject picture = (PictureObject) reportObject;
-
-                picture.Left = (int)billMarginInfo.Left_Margin;
-                picture.Top = (int)billMarginInfo.Top_Margin;
-                picture.Height = (int)billMarginInfo.Hight;
-                if (billMarginInfo.Align == "Left")
-                    picture.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
-                else if (billMarginInfo.Align == "Right")
-                    picture.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
-                else if (billMarginInfo.Align == "Center")
-                    picture.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-                else if (billMarginInfo.Align == "Justified")
-                    picture.ObjectFormat.HorizontalAlignment = Alignment.Justified;
-
-                if (billMarginInfo.Need_To_Print == 0)
-                    picture.Width = 0;
-                else
-                    picture.Width = (int) billMarginInfo.Width;
-            }
-            else
-            {
-                CrystalDecisions.CrystalReports.Engine.ReportObject reportObject =
-                    c.ReportDefinition.ReportObjects[paraName];
-                FieldObject field = (FieldObject) reportObject;
-                field.Left = (int)billMarginInfo.Left_Margin;
-                field.Top = (int)billMarginInfo.Top_Margin;
-                field.Height = (int)billMarginInfo.Hight;
-                if (paraName == "Barcode1")
-                {
-                    if (billMarginInfo.FontStyle == "Regular")
-                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Regular));
-                    else if (billMarginInfo.FontStyle == "Bold")
-                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Bold));
-                    else if (billMarginInfo.FontStyle == "Italic")
-                        field.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Italic));
-                }
-                else
-                {
-                    if (billMarginInfo.FontStyle == "Regular")
-                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Regular));
-                    else if (billMarginInfo.FontStyle == "Bold")
-                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Bold));
-                    else if (billMarginInfo.FontStyle == "Italic")
-                        field.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Italic));
-                }
-
-                if (billMarginInfo.Align == "Left")
-                    field.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
-                else if (billMarginInfo.Align == "Right")
-                    field.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
-                else if (billMarginInfo.Align == "Center")
-                    field.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-                else if (billMarginInfo.Align == "Justified")
-                    field.ObjectFormat.HorizontalAlignment = Alignment.Justified;
-
-              
-                if (billMarginInfo.Need_To_Print == 0)
-                    field.Width = 0;
-                else
-                    field.Width = (int)billMarginInfo.Width;
-
-                CrystalDecisions.CrystalReports.Engine.ReportObject reportlabel =
-                    c.ReportDefinition.ReportObjects["lbl" + paraName];
-                TextObject label = (TextObject)reportlabel;
-                label.Left = (int)billMarginInfo.Lbl_Left_Margin;
-                label.Top = (int)billMarginInfo.Lbl_Top_Margin;
-                label.Height = (int)billMarginInfo.Hight;
-                if (billMarginInfo.Need_To_Print == 0)
-                {
-                    label.Width = 0;
-                }
-                else
-                {
-                    label.Width = (int)billMarginInfo.Lbl_Width;
-                }
-                label.Text = billMarginInfo.Lable_Name;
-
-                if (paraName == "Barcode1")
-                {
-                    if (billMarginInfo.FontStyle == "Regular")
-                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Regular));
-                    else if (billMarginInfo.FontStyle == "Bold")
-                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Bold));
-                    else if (billMarginInfo.FontStyle == "Italic")
-                        label.ApplyFont(new Font("Free 3 of 9", billMarginInfo.FontSize, FontStyle.Italic));
-                }
-                else
-                {
-                    if (billMarginInfo.FontStyle == "Regular")
-                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Regular));
-                    else if (billMarginInfo.FontStyle == "Bold")
-                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Bold));
-                    else if (billMarginInfo.FontStyle == "Italic")
-                        label.ApplyFont(new Font("Consolas", billMarginInfo.FontSize, FontStyle.Italic));
-                }
-
-                if (billMarginInfo.Label_Align == "Left")
-                    label.ObjectFormat.HorizontalAlignment = Alignment.LeftAlign;
-                else if (billMarginInfo.Label_Align == "Right")
-                    label.ObjectFormat.HorizontalAlignment = Alignment.RightAlign;
-                else if (billMarginInfo.Label_Align == "Center")
-                    label.ObjectFormat.HorizontalAlignment = Alignment.HorizontalCenterAlign;
-                else if (billMarginInfo.Label_Align == "Justified")
-                    label.ObjectFormat.HorizontalAlignment = Alignment.Justified;
-            }
-        }
-
         private void ReprintCashBill(InvoiceBillDetails lastInvoiceDetails, DataTable table)
         {
             CrystalDecisions.Windows.Forms.CrystalReportViewer reportViewerForBill =
@@ -334,7 +216,7 @@ namespace SmartPOS.Forms
         /// Replaces the text of the caption object "lbl" + TextName. The report must contain a
         /// TextObject with that name.
         /// </summary>
-        private void SetTextBoxAlign(CashBill c, String TextName, String TextValue)
+        private void SetTextBoxAlign(ReportDocument c, String TextName, String TextValue)
         {
             CrystalDecisions.CrystalReports.Engine.ReportObject reportlabel =
                 c.ReportDefinition.ReportObjects["lbl" + TextName];
@@ -348,7 +230,7 @@ namespace SmartPOS.Forms
         /// caption TextObject in the report. The casts throw if the named object is of another
         /// kind.
         /// </summary>
-        private void SetParameterAlign(CashBill c, string paraName, BillMargingInfo billMarginInfo)
+        private void SetParameterAlign(ReportDocument c, string paraName, BillMargingInfo billMarginInfo)
         {
             if (paraName == "Picture1")
             {

@@ -543,13 +543,5 @@ namespace SmartPOS.Forms
             bill.PrintToPrinter(1, true, 1, 100);
             bill.Dispose();
         }
-        private void SetTextBoxAlign(SmartPOS.Forms.SparePartsShopForms.CardBill c, string TextName, string TextValue)
-        {
-            // Report text objects are named "lbl" plus the given name. The cast throws when that
-            // object is not a text object.
-            ReportObject reportObject = c.ReportDefinition.ReportObjects["lbl" + TextName];
-            TextObject textObject = (TextObject)reportObject;
-            textObject.Text = TextValue;
-        }
     }
 }
